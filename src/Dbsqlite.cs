@@ -288,7 +288,7 @@ namespace Interop.Office.Core
             }
 
             // ID20 is appended last as the autoincrementing primary key.
-            sql += " [ID20] autoincrement(1) ,constraint [ID20] primary key([ID20]) )";//附带主键
+            sql += " [ID20] integer primary key autoincrement )";//附带主键
 
             //一次性创建表
             int result1 = Excute(sql);

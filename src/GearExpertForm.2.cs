@@ -154,7 +154,7 @@ namespace Interop.Office.Core
             _GearSB.AppendLine("标准中心距A0:         " + Math.Round(Trans.Ag, 3));
             _GearSB.AppendLine("端面重合度εα:       " + Math.Round(Trans.Ea, 3));
             _GearSB.AppendLine("纵向重合度εβ:       " + Math.Round(Trans.Eb, 3));
-            _GearSB.AppendLine("总重合度ε:           " + Math.Round(Trans.E, 3));
+            _GearSB.AppendLine("总重合度ε:           " + Math.Round(Trans.Er, 3));
             _GearSB.AppendLine("");
             // The ×1000 rescales the stored diameter for the report, e.g. a stored 0.0625 prints
             // as 62.5.

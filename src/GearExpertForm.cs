@@ -26,12 +26,12 @@ namespace Interop.Office.Core
         private double zhengzhou;
         private double fanzhou;
         private string strError;
-        private double FaceWidth1;
-        private double PitchDiameter1;
-        private double Module1;
-        private double Teeth2;
-        private string AuxValueA;
-        private string AuxValueC;
+        private double dm11;
+        private double dj1;
+        private double b1;
+        private double t21;
+        private string aa;
+        private string cc;
 
         internal TabPage guide;
         internal TabPage tabGeomerty;
@@ -325,10 +325,10 @@ namespace Interop.Office.Core
 		}
 		internal Transmission Trans = null;
 		private SldWorks swApp = null;
-        private String GearRole = "小齿轮";
+        private String jiegou = "小齿轮";
         internal GearStructureForm GearCalcInstance = null;
-        bool HasPendingCheck = false;
-        internal bool IsDimension500 = false;
+        bool zzd = false;
+        internal bool d500 = false;
         private System.ComponentModel.IContainer components = null;
 
 		internal GearExpertForm()
@@ -471,27 +471,27 @@ namespace Interop.Office.Core
             if (Trans.LoadType == 1)
             {
                 // Any LoadType other than 1 or 2 selects RadioLoad3.
-                RadioLoad1.Select();
+                RadioLoad1.Checked = true;
             }
             else if (Trans.LoadType == 2)
             {
-                RadioLoad2.Select();
+                RadioLoad2.Checked = true;
             }
             else
             {
-                RadioLoad3.Select();
+                RadioLoad3.Checked = true;
             }
             // 设计计算方式
             switch (Trans.CalType)
             {
                 case 1:
-                    RadioCalType1.Select();
+                    RadioCalType1.Checked = true;
                     break;
                 case 2:
-                    RadioCalType2.Select();
+                    RadioCalType2.Checked = true;
                     break;
                 case 3:
-                    RadioCalType3.Select();
+                    RadioCalType3.Checked = true;
                     break;
                 // CalType 4 has no button here, so the current selection stays.
                 case 4:
@@ -501,19 +501,19 @@ namespace Interop.Office.Core
             switch (Trans.xType)
             {
                 case 1:
-                    RadioX1.Select();
+                    RadioX1.Checked = true;
                     break;
                 case 2:
-                    RadioX2.Select();
+                    RadioX2.Checked = true;
                     break;
                 case 3:
-                    RadioX3.Select();
+                    RadioX3.Checked = true;
                     break;
                 case 4:
-                    RadioX4.Select();
+                    RadioX4.Checked = true;
                     break;
                 case 5:
-                    RadioX5.Select();
+                    RadioX5.Checked = true;
                     break;
                 // xType values outside 1 to 5 leave the selection as it is.
                 default:
@@ -754,6 +754,9 @@ namespace Interop.Office.Core
             if (ofdGear.ShowDialog() == DialogResult.OK)
             {
                 gOpenDoc(ofdGear.FileName);
+                // Load reads the tooth counts from their boxes, then shows the opened design everywhere.
+                numZ1.Text = Trans.Z1.ToString(); numZ2.Text = Trans.Z2.ToString();
+                frmExpert_Load(null, null);
             }
         }
 

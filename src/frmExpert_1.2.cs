@@ -11,7 +11,7 @@ namespace Interop.Office.Core
     using SolidWorks.Interop.swdocumentmgr;
     using MD_SW_ConnectSW;
 
-    internal partial class frmExpert_1 : Form
+    internal partial class GearExpertForm : Form
     {
         /// <summary> 
         /// 创建零件标题，判读是否与当前已加载零件标题重复
@@ -213,7 +213,7 @@ namespace Interop.Office.Core
             if (Trans.G1.Da > 0.2) d500 = true;
             else d500 = false;
 
-            chzz forchzz = new chzz();
+            GearStructureForm forchzz = new GearStructureForm();
             forchzz.d500 = d500;
             forchzz._G = Trans.G1;
 
@@ -294,7 +294,7 @@ namespace Interop.Office.Core
             if (Trans.G2.Da > 0.2) d500 = true;
             else d500 = false;
 
-            chzz forchzz = new chzz();
+            GearStructureForm forchzz = new GearStructureForm();
             forchzz.d500 = d500;
             forchzz._G = Trans.G2;
             forchzz._istz = true;
@@ -351,7 +351,7 @@ namespace Interop.Office.Core
             }
         }
 
-        private void biaoge(gear G, double xx1, double yy1, double bl11, double qst1, double qst2)
+        private void biaoge(Gear G, double xx1, double yy1, double bl11, double qst1, double qst2)
         {
             SolidWorksMethod SwM = new SolidWorksMethod();
             IModelDoc2 swmd = (IModelDoc2)swApp.ActiveDoc;
@@ -359,7 +359,7 @@ namespace Interop.Office.Core
             DrawingDoc draw_doc = (DrawingDoc)swmd;
 
             string[] strs = new string[13];
-            gear gs = G;
+            Gear gs = G;
             string jdgs;
 
             // Writes the accuracy grade once when all three are equal, otherwise joins the three

@@ -3,18 +3,18 @@ using System.Windows.Forms;
 
 namespace Interop.Office.Core
 {
-    internal partial class frmExpert_1 : System.Windows.Forms.Form
+    internal partial class GearExpertForm : System.Windows.Forms.Form
     {
         /// <summary>
         /// Builds the spur-gear drawing: a hatched section view of width G.Width and root/tip
         /// diameters, and a profile view of the teeth, then dimensions, finish marks, a runout
         /// frame and the data table.
         /// </summary>
-        private void xcl(gear G)
+        private void xcl(Gear G)
         {
             double A = G.Width;
 
-            string i = a311.Text;
+            string i = A3Combo.Text;
             double Le, lc, lb, lx, lq, Ls, my, yh, H3, a3, a312, kb, dx, dy, Rs, dy1, B2, br, by, a1, lh, br1, l2, B1, B4, B5;
 
             // Each sheet size fixes view origins, annotation anchors and limits in sheet metres;

@@ -5,14 +5,14 @@ using SolidWorks.Interop.swconst;
 
 namespace Interop.Office.Core
 {
-    internal partial class frmExpert_1 : System.Windows.Forms.Form
+    internal partial class GearExpertForm : System.Windows.Forms.Form
     {
         /// <summary>
         /// Validates the bore and chamfer inputs against gear G, then draws a two-view drawing of
         /// the keyed gear on a new sheet of the chosen format. strError stays "0" while every check
         /// passes; any other value is shown to the user and nothing is drawn.
         /// </summary>
-        private void zt1(gear G)
+        private void zt1(Gear G)
         {
             // "0" means no error so far; "1" marks an empty or zero input and is shown as it
             // stands.
@@ -45,7 +45,7 @@ namespace Interop.Office.Core
                 // Uses the first keyway row whose nominal diameter is at least the bore, so a bore
                 // of 23 picks the row for the next listed size up. If no row is that large,
                 // Rows[0] throws.
-                System.Data.DataTable dt11 = db.DBTable(str_select_1);
+                System.Data.DataTable dt11 = Database.DBTable(str_select_1);
                 // b1 is the key width and t21 is the hub depth of the keyway; both are drawn after
                 // conversion to metres as o and n.
                 b1 = Convert.ToDouble(dt11.Rows[0]["基本尺寸"]);
@@ -88,7 +88,7 @@ namespace Interop.Office.Core
                 {
                     // The sheet format name also chooses the template file GB-<format>.drwdot, so
                     // it must match an existing template.
-                    string GH = a311.Text;//图幅
+                    string GH = A3Combo.Text;//图幅
 
                     // All values below are sheet positions in metres for the views, dimensions,
                     // symbols and table of the chosen format.
@@ -259,7 +259,7 @@ namespace Interop.Office.Core
                     // temppoints holds the tooth-flank points relative to the gear centre. Row
                     // 100, column 0 holds the index of the last point, so at most 101 points are
                     // read.
-                    double[,] temppoints = aDeFine.GetPoints(G, swApp.RevisionNumber());
+                    double[,] temppoints = new aDeFine().GetPoints(G, swApp.RevisionNumber());
                     // The null check below comes after Doc has already been used above.
                     short ccc = Convert.ToInt16(temppoints[100, 0]);
                     if (Doc == null)

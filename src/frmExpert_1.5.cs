@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace Interop.Office.Core
 {
-    partial class frmExpert_1
+    partial class GearExpertForm
     {      
 
         #region - 窗口关闭函数 -

@@ -3,11 +3,12 @@ using SolidWorks.Interop.swconst;
 using System;
 using System.Data;
 using System.Windows.Forms;
+using View = SolidWorks.Interop.sldworks.View;
 namespace Interop.Office.Core
 {
-    partial class frmExpert_1 : Form
+    partial class GearExpertForm : Form
     {
-        private void tuzhizhi(gear G)
+        private void tuzhizhi(Gear G)
         {
             // "0" means no error, and any other value is shown to the user and aborts the drawing.
             // "1" is the generic empty-or-zero input message.
@@ -25,7 +26,7 @@ namespace Interop.Office.Core
             // key width b1 and hub depth t21. The bore value is concatenated into the SQL as a
             // number, so it must already have parsed as a double.
             string AAAAAA = "select * from [Tolerance_平键] where [公称直径] >=" + dm11 + " order by [公称直径] ASC limit 1";
-            DataTable dtblConsType = db.DBTable(AAAAAA);
+            DataTable dtblConsType = Database.DBTable(AAAAAA);
             b1 = Convert.ToDouble(dtblConsType.Rows[0]["基本尺寸"]);
             t21 = Convert.ToDouble(dtblConsType.Rows[0]["毂尺寸"]);
             // The API works in metres, so every millimetre input is divided by 1000. For example,
@@ -88,7 +89,7 @@ namespace Interop.Office.Core
                 else if (B < Trans.M / 1000 +0.001) strError = "齿宽过小";
             }
             if (strError != "0") { StringOperate.Alert(strError); return; }
-            string DZ = a311.Text;
+            string DZ = A3Combo.Text;
             double gczz = 0, sztbyy = 0, sztbyz = 0, sz33yz = 0, sz38yz = 0, cszx = 0, cszz = 0, cszy = 0, srqcc = 0, srqcfy = 0, gczy = 0,
                 sz31yz = 0, sz34yz = 0, sz36yy = 0, sz36yz = 0, bzpy = 0, sz61yy = 0, srxcfy = 0, srxcfz = 0, sz65yy = 0, sz62yy = 0, sz68yz = 0,
                 srxcc = 0, sz64yy = 0, sz63yy = 0, sz67yy = 0, sz66yy = 0, sz65yz = 0, sz69yy = 0, sz63yz = 0, xszz = 0, sz64yz = 0, sz62yz = 0,

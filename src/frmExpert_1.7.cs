@@ -3,14 +3,14 @@ using System.Windows.Forms;
 
 
 namespace Interop.Office.Core {
-    partial class frmExpert_1 : Form {
+    partial class GearExpertForm : Form {
 	/// <summary>
 	/// Validates the bore and chamfer inputs, looks up the key size for the bore, then draws a
 	/// section view and a front view of a forged gear on a new drawing. strError uses "0" for "no
 	/// error" and "1" for a generic failure. Any other value is a message that is shown to the
 	/// user. Sizes are entered in millimetres and drawn in metres.
 	/// </summary>
-	private void da500(gear G) {
+	private void da500(Gear G) {
             // Reset on each call, so a message left over from an earlier call can never block this
             // one.
             strError = "0";
@@ -36,7 +36,7 @@ namespace Interop.Office.Core {
                 string sql = "select * from [Tolerance_平键] where [公称直径] >=" + dm11 + " order by [公称直径] ASC limit 1";
                 // The code reads Rows[0] directly, so a bore larger than every row in the table
                 // leaves no row to read.
-                System.Data.DataTable dt1 = db.DBTable(sql);
+                System.Data.DataTable dt1 = Database.DBTable(sql);
                 // Key width b, used as the slot width in the front view.
                 b1 = Convert.ToDouble(dt1.Rows[0]["基本尺寸"]);
                 // Hub keyway depth t2. The slot top is drawn at bore radius + t2.
@@ -119,7 +119,7 @@ namespace Interop.Office.Core {
                     // The sheet size comes from the combo box text. "A0" to "A3" each have a set
                     // of positions, and any other text falls back to the last set. The same text
                     // also selects the template file below.
-                    string VersionSel = a311.Text;
+                    string VersionSel = A3Combo.Text;
                     double RuanYinJinLin;
                     // Sheet positions, in metres, for the two views, dimension text, symbols and
                     // the table. They were tuned for each template. The set chosen must match the

@@ -6,7 +6,7 @@ using SolidWorks.Interop.sldworks;
 
 namespace Interop.Office.Core
 {
-	partial class frmExpert_1
+	partial class GearExpertForm
 	{
 		#region  窗体活动事件
 		private void cmbAw_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
