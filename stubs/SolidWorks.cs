@@ -127,7 +127,9 @@ namespace SolidWorks.Interop.sldworks
             if (Cur == null) NewSketch();
             s.Name = Next(kind, Cur); s.Kind = kind; s.Sketch = Cur; s.P = p;
             List(Cur).Add(s);
-            if (op != null) T(op + " " + Cur + "/" + s.Name + " (" + F(p) + ")");
+            if (op == null) return s;
+            T(op + " " + Cur + "/" + s.Name + " (" + F(p) + ")");
+            Sel = new List<object> { s };   // as in SolidWorks, a new entity is left selected
             return s;
         }
 
@@ -170,6 +172,7 @@ namespace SolidWorks.Interop.sldworks
         public object GetLayerManager() => new LayerMgr { D = this };
 
         public string GetTitle() => Title;
+        public string GetPathName() => PathName ?? "";
         public bool SetTitle2(string NewTitle) { T("SetTitle2 " + NewTitle); Title = NewTitle; return true; }
         public ModelDoc2 GetNext() { int i = App.Documents.IndexOf((ModelDoc2)this); return i >= 0 && i + 1 < App.Documents.Count ? App.Documents[i + 1] : null; }
 
@@ -220,13 +223,14 @@ namespace SolidWorks.Interop.sldworks
 
         public void EditDelete()
         {
-            foreach (SketchSegment s in Sel.OfType<SketchSegment>()) Sketches[s.Sketch].Remove(s);
+            foreach (SketchSegment s in Sel.OfType<SketchSegment>()) if (Sketches.TryGetValue(s.Sketch ?? "", out var l)) l.Remove(s);
             T("EditDelete " + SelNames);
             Sel.Clear();
         }
 
         // The value comes from the entities selected in the active sketch/view: a circle's diameter, an arc's radius,
-        // one line's length, else the distance from the first line to the second entity (its midpoint or arc centre).
+        // one line's length, else the distance between the first two (from a line to the other's midpoint, centre or
+        // picked point, else between those points). As in SolidWorks, the selection is cleared afterwards.
         public DisplayDimension AddDimension2(double X, double Y, double Z)
         {
             var s = Sel.OfType<SketchSegment>().Where(e => e.Sketch == Cur).ToList();
@@ -235,13 +239,14 @@ namespace SolidWorks.Interop.sldworks
             else if (s.Count == 1) v = s[0].L;
             else if (s.Count > 1)
             {
-                double[] a = s[0].P, b = s[1].P;
-                double px = s[1].Kind == "Arc" ? b[0] : (b[0] + b[b.Length - 3]) / 2, py = s[1].Kind == "Arc" ? b[1] : (b[1] + b[b.Length - 2]) / 2;
-                v = s[0].L > 0 ? Math.Abs((a[3] - a[0]) * (py - a[1]) - (a[4] - a[1]) * (px - a[0])) / s[0].L : 0;
+                SketchSegment a = s[0].Kind == "Line" ? s[0] : s[1], b = a == s[0] ? s[1] : s[0];
+                double[] p = a.P, q = b.Ref, r = a.Ref;
+                v = a.Kind == "Line" && a.L > 0 ? Math.Abs((p[3] - p[0]) * (q[1] - p[1]) - (p[4] - p[1]) * (q[0] - p[0])) / a.L : SketchSegment.Hyp(q[0] - r[0], q[1] - r[1]);
             }
             var d = new Dimension { Doc = this, N = Next("D", "dim@" + Cur), Owner = Cur, SystemValue = v };
             Dimensions.Add(d);
             T("AddDimension2 " + d.FullName + " = " + F(v) + " [" + SelNames + "]");
+            Sel.Clear();
             return new DisplayDimension { Dim = d, Ann = new Annotation { Text = d.FullName } };
         }
 
@@ -313,7 +318,7 @@ namespace SolidWorks.Interop.sldworks
                 {
                     string kind = f[2].TrimEnd("0123456789".ToCharArray());
                     SketchSegment s = kind == "Spline" ? new SketchSpline() : new SketchSegment();
-                    s.Name = f[2]; s.Kind = kind; s.Sketch = f[1]; s.P = f[3].Split(',').Select(Num).ToArray();
+                    s.Name = f[2]; s.Kind = kind; s.Sketch = f[1]; s.P = f[3].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(Num).ToArray();
                     List(f[1]).Add(s);
                     string key = f[1] + "|" + kind;
                     Counters.TryGetValue(key, out int n);
@@ -368,11 +373,12 @@ namespace SolidWorks.Interop.sldworks
     {
         internal IModelDoc2 D;
 
-        // SKETCHSEGMENT names are looked up in the active sketch/view (false when absent); other types (sheets,
-        // features, axes, dimensions, edges) are taken by name, as nothing else is kept of them.
+        // SKETCHSEGMENT names are looked up in the active sketch/view (false and traced when absent); a SKETCHPOINT is
+        // taken at the picked X, Y; other types (sheets, features, axes, dimensions, edges) are taken by name only.
         public bool SelectByID2(string Name, string Type, double X, double Y, double Z, bool Append, int Mark, object Callout, int SelectOption)
         {
             if (!Append) D.Sel.Clear();
+            if (Type == "SKETCHPOINT") { D.Sel.Add(new SketchSegment { Name = Name, Kind = "Point", Sketch = D.Cur, P = new[] { X, Y, Z } }); return true; }
             if (Type != "SKETCHSEGMENT") { D.Sel.Add(Name); return true; }
             SketchSegment s = D.Seg(Name);
             if (s == null) { D.T("SelectByID2 " + Name + ": not found in " + D.Cur); return false; }
@@ -476,7 +482,9 @@ namespace SolidWorks.Interop.sldworks
         public double[] P = new double[0];
         public bool Full;
         public bool ConstructionGeometry { get; set; }
-        internal double L => Math.Sqrt(Math.Pow(P[3] - P[0], 2) + Math.Pow(P[4] - P[1], 2));
+        internal double L => P.Length < 6 ? 0 : Hyp(P[3] - P[0], P[4] - P[1]);
+        internal double[] Ref => Kind == "Line" ? new[] { (P[0] + P[3]) / 2, (P[1] + P[4]) / 2 } : P;
+        internal static double Hyp(double x, double y) => Math.Sqrt(x * x + y * y);
         internal SketchSegment Clone() => (SketchSegment)MemberwiseClone();
     }
 
