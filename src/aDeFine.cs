@@ -27,12 +27,12 @@ namespace Interop.Office.Core
             bool inner = G.Ring;
             double rb = G.Db / 2, rf = (inner ? G.Da : G.Df) / 2, ra = (inner ? G.Df : G.Da) / 2;
             // Half the tooth thickness angle (external) or half the space angle (internal) on the pitch circle.
-            double half = Math.PI / (2 * G.z) + 2 * G.x * Math.Tan(G.alf) / G.z + Inv(G.alf_t);
+            double half = Math.PI / (2 * G.z) + 2 * G.x * Math.Tan(G.alf) / G.z + Gear.Inv(G.alf_t);
             double step = (ra - rf) / (J - 2);
             for (int i = 0; i <= J; i++)
             {
                 double r = rf + step * i;
-                double a = r > rb ? Inv(Math.Acos(rb / r)) : 0;
+                double a = r > rb ? Gear.Inv(Math.Acos(rb / r)) : 0;
                 double theta = inner ? half - a : Math.PI / G.z - half + a;
                 P[i, 0] = r * Math.Sin(theta);
                 P[i, 1] = r * Math.Cos(theta);
@@ -40,11 +40,6 @@ namespace Interop.Office.Core
             P[100, 0] = J;
             P[100, 1] = Math.Atan2(P[0, 0], P[0, 1]);
             return P;
-        }
-
-        static double Inv(double a)
-        {
-            return Math.Tan(a) - a;
         }
     }
 }

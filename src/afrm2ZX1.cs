@@ -1,7 +1,6 @@
 // 少齿差内啮合齿轮副: 按齿廓重叠干涉 Gs ≥ 0 与重合度 ε ≥ 1 搜索变位系数
 using System;
 using System.Windows.Forms;
-using GearDesign.report;
 
 namespace Interop.Office.Core
 {
@@ -29,14 +28,14 @@ namespace Interop.Office.Core
         // 返回 {Gs, ε, α', Aw}; 无意义时 null
         internal static double[] Check(double m, double z1, double z2, double ha, double x1, double x2)
         {
-            double iw = 2 * Math.Tan(A) * (x2 - x1) / (z2 - z1) + afrminv.Inv(A), aw = afrminv.InvToAngle(iw);
+            double iw = 2 * Math.Tan(A) * (x2 - x1) / (z2 - z1) + Gear.Inv(A), aw = Gear.InvInv(iw);
             double a = m * (z2 - z1) * Math.Cos(A) / 2 / Math.Cos(aw);
             double ra1 = m * (z1 / 2 + ha + x1), ra2 = m * (z2 / 2 - ha + x2), rb1 = m * z1 * Math.Cos(A) / 2, rb2 = rb1 * z2 / z1;
             if (ra2 <= rb2) return null;
             double aa1 = Math.Acos(rb1 / ra1), aa2 = Math.Acos(rb2 / ra2);
             double c1 = (ra2 * ra2 - ra1 * ra1 - a * a) / (2 * ra1 * a), c2 = (ra2 * ra2 - ra1 * ra1 + a * a) / (2 * ra2 * a);
             if (Math.Abs(c1) > 1 || Math.Abs(c2) > 1 || Math.Tan(aa2) < (1 - z1 / z2) * Math.Tan(aw)) return null;
-            double gs = z1 * (afrminv.Inv(aa1) + Math.Acos(c1)) - z2 * (afrminv.Inv(aa2) + Math.Acos(c2)) + (z2 - z1) * iw;
+            double gs = z1 * (Gear.Inv(aa1) + Math.Acos(c1)) - z2 * (Gear.Inv(aa2) + Math.Acos(c2)) + (z2 - z1) * iw;
             double eps = (z1 * (Math.Tan(aa1) - Math.Tan(aw)) - z2 * (Math.Tan(aa2) - Math.Tan(aw))) / (2 * Math.PI);
             return new[] { gs, eps, aw, a };
         }

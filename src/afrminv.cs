@@ -12,27 +12,17 @@ namespace GearDesign.report
 
         internal afrminv() { InitializeComponent(); }
 
-        internal static double Inv(double a) => Math.Tan(a) - a;
-
-        // 牛顿迭代: 初值在根右侧 (tan a0 − a0 ≥ v), 凸增函数单调收敛
-        internal static double InvToAngle(double v)
-        {
-            double a = Math.Atan(v + Math.PI / 2), d = 1;
-            for (int n = 0; n < 100 && Math.Abs(d) > 1e-13; n++) { d = (Inv(a) - v) / Math.Pow(Math.Tan(a), 2); a -= d; }
-            return a;
-        }
-
         private void btnInv_Click(object sender, EventArgs e)
         {
             if (double.TryParse(txtAngle.Text, out double a) && a >= 0 && a < 90)
-                txtInv.Text = Inv(a * Math.PI / 180).ToString("0.0000000000");
+                txtInv.Text = Gear.Inv(a * Math.PI / 180).ToString("0.0000000000");
             else StringOperate.Alert("角度应在 0～90° 之间");
         }
 
         private void btnAngle_Click(object sender, EventArgs e)
         {
             if (double.TryParse(txtInv.Text, out double v) && v >= 0)
-                txtAngle.Text = (InvToAngle(v) * 180 / Math.PI).ToString("0.000000");
+                txtAngle.Text = (Gear.InvInv(v) * 180 / Math.PI).ToString("0.000000");
             else StringOperate.Alert("inv α 应为非负数");
         }
 

@@ -8,6 +8,9 @@ using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 
+// One window test at a time: Ui.Boxes belongs to the last Run.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace GearDesign.Tests
 {
     static class Ui

@@ -20,10 +20,11 @@ namespace GearDesign.cal
 
         internal static double Inv(double a) => Math.Tan(a) - a;
 
+        // 牛顿迭代: 初值在根右侧 (tan a0 − a0 ≥ v), 凸增函数单调收敛
         internal static double InvInv(double v)
         {
-            double a = Math.Pow(3 * v, 1 / 3.0);
-            for (int n = 0; n < 30; n++) a -= (Inv(a) - v) / Math.Pow(Math.Tan(a), 2);
+            double a = Math.Atan(v + Math.PI / 2), d = 1;
+            for (int n = 0; n < 100 && Math.Abs(d) > 1e-13; n++) { d = (Inv(a) - v) / Math.Pow(Math.Tan(a), 2); a -= d; }
             return a;
         }
 
