@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using GearDesign.cal;
 using Interop.Office.Core;
 using MD_SW_ConnectSW;
 using SolidWorks.Interop.sldworks;
@@ -61,26 +62,28 @@ namespace GearDesign.Tests
             Assert.Equal(0.002, V("ha@草图2"), 9);
             Assert.Equal(0.0025, V("hf@草图2"), 9);
             Assert.Equal(Math.PI * 0.001, V("S@草图2"), 9);
+            Assert.Equal(110 * Math.PI / 180, V("alpha@草图2"), 9);
             Assert.Equal("20", Prop(d, "齿数"));
         });
 
         [Theory]
         [InlineData("button1_Click", "小齿轮", "A0", 20)]
         [InlineData("button1_Click", "整体", "A1", 20)]
-        [InlineData("button2_Click", "锻造", "A2", 60)]
+        [InlineData("button1_Click", "锻造", "A2", 60)]
         [InlineData("button2_Click", "锻造", "A4", 120)]
-        public void DrawingsHaveTheirViewsDimensionsAndDataTable(string button, string jiegou, string sheet, int z2) => Job(f =>
+        public void DrawingsHaveTheirViewsDimensionsAndDataTable(string button, string jiegou, string sheet, int z) => Job(f =>
         {
-            f.numZ2.Value = z2;
-            f.txtB2.Text = "40";
+            (button == "button1_Click" ? f.numZ1 : f.numZ2).Value = z;
+            f.txtB1.Text = f.txtB2.Text = "40";
             ((ComboBox)typeof(GearExpertForm).GetField("A3Combo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Text = sheet;
             int n = ConnectSW.iSwApp.Documents.Count;
             Ui.Call(f, button);
             Assert.Equal(n + 1, ConnectSW.iSwApp.Documents.Count);
             var d = Assert.IsType<DrawingDoc>(Active);
             Assert.True(d.Views.Count >= 2);
-            Assert.Contains(d.Dimensions, x => x.Name == "Da");
-            Assert.Equal(button == "button1_Click" ? "20" : z2.ToString(), Prop(d, "齿数"));
+            Gear g = button == "button1_Click" ? f.Trans.G1 : f.Trans.G2;
+            Assert.Equal(g.Da, d.Dimensions.First(x => x.Name == "Da").GetSystemValue2(""), 6);
+            Assert.Equal(z.ToString(), Prop(d, "齿数"));
             Assert.Equal("2", Prop(d, "模数"));
         }, jiegou);
 
