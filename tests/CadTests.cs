@@ -19,11 +19,7 @@ namespace GearDesign.Tests
         static string Prop(ModelDoc2 d, string name, string config = "") => d.Extension.get_CustomPropertyManager(config).Get(name);
 
         // Opens the window, runs the job; the structure dialog gets jiegou and bore, other boxes are closed.
-        static void Job(Action<GearExpertForm> job, string jiegou = "小齿轮", string bore = "20") => Ui.Run(() =>
-        {
-            var f = new GearExpertForm();
-            try { f.Show(); job(f); } finally { f.Dispose(); }
-        }, m =>
+        static void Job(Action<GearExpertForm> job, string jiegou = "小齿轮", string bore = "20") => Ui.Window(job, m =>
         {
             var s = m as GearStructureForm;
             if (s == null) { m.Close(); return; }

@@ -10,11 +10,7 @@ namespace GearDesign.Tests
 {
     public class DialogTests
     {
-        static void Job(Action<GearExpertForm> job, Action<Form> answer = null) => Ui.Run(() =>
-        {
-            var f = new GearExpertForm();
-            try { f.Show(); job(f); } finally { f.Dispose(); }
-        }, answer);
+        static void Job(Action<GearExpertForm> job, Action<Form> answer = null) => Ui.Window(job, answer);
 
         // Answers the small-tooth-difference dialog once, posted so that the boxes it opens are answered too.
         static Action<Form> LessT(string dz, string ha, Action<afrm2ZX1> after = null)

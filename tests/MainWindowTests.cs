@@ -9,12 +9,7 @@ namespace GearDesign.Tests
 {
     public class MainWindowTests
     {
-        // Opens the window as Program does, runs the job on it and closes it.
-        static void Job(Action<GearExpertForm> job, Action<Form> answer = null) => Ui.Run(() =>
-        {
-            var f = new GearExpertForm();
-            try { f.Show(); job(f); } finally { f.Dispose(); }
-        }, answer);
+        static void Job(Action<GearExpertForm> job, Action<Form> answer = null) => Ui.Window(job, answer);
 
         static double D(Control c) => Convert.ToDouble(c.Text);
 

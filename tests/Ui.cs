@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
+using Interop.Office.Core;
 
 // One window test at a time: Ui.Boxes belongs to the last Run.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -52,6 +53,13 @@ namespace GearDesign.Tests
         }
 
         internal static void Run(Action a, Action<Form> answer = null) => Run(() => { a(); return 0; }, answer);
+
+        // Opens the window as Program does, runs the job on it and closes it.
+        internal static void Window(Action<GearExpertForm> job, Action<Form> answer = null) => Run(() =>
+        {
+            var f = new GearExpertForm();
+            try { f.Show(); job(f); } finally { f.Dispose(); }
+        }, answer);
 
         // Calls the event handler name of o as its control would.
         internal static void Call(object o, string name, EventArgs e = null) =>
