@@ -75,7 +75,7 @@ namespace Interop.Office.Core
             Trans.CalLoad();
 
             double mn = Trans.M, beta = Trans.B * Math.PI / 180, bb = Trans.Bb, at = Trans.G1.alf_t, atw = Trans.Atw;
-            double d1 = Trans.Z1 * mn / Math.Cos(beta), b = Math.Min(Trans.B1, Trans.B2), u = Trans.Z2 / Trans.Z1, ft = Trans.Ft;
+            double d1 = Trans.G1.Dn * 1000, b = Math.Min(Trans.B1, Trans.B2), u = Trans.Z2 / Trans.Z1, ft = Trans.Ft;
             double ea = Trans.Ea, eb = Math.Min(Trans.Eb, 1), ean = ea / Math.Pow(Math.Cos(bb), 2), phi = b / d1;
             double ZH = Math.Sqrt(2 * Math.Cos(bb) * Math.Cos(atw) / (Math.Pow(Math.Cos(at), 2) * Math.Sin(atw)));
             double ZE = 189.8, Ze = Math.Sqrt((4 - ea) / 3 * (1 - eb) + eb / ea), Zb = Math.Sqrt(Math.Cos(beta));

@@ -121,7 +121,7 @@ namespace GearDesign.cal
             double d1 = mt * Z1, u = Z2 / Z1;
             ia = R4(u); iDe = R4((u - i) / i * 100);
             Ag = mt * zs / 2; Atw = atw; Bb = Math.Atan(Math.Tan(bt) * Math.Cos(at));
-            Awt = Math.Atan(Math.Tan(atw) * Math.Cos(Math.Atan(Math.Tan(bt) * Math.Cos(at) / Math.Cos(atw))));
+            Awt = Math.Atan(Math.Tan(atw) * Math.Cos(Math.Atan(Math.Tan(Bb) / Math.Cos(atw))));
             Dw1 = 2 * Aw / (u + s); Dw2 = Dw1 * u;
             if (!b_WorU) { B2 = Math.Ceiling(d1); B1 = B2 + 5; }
             Fd1 = R4(B1 / d1); Fd2 = R4(B2 / d1);
@@ -129,11 +129,11 @@ namespace GearDesign.cal
             Xc1 = R4(r[0]); Xc2 = R4(r[1]);
             Ea = r[2] / (Math.PI * mt * Math.Cos(at)); Eb = Math.Min(B1, B2) * Math.Sin(bt) / (Math.PI * M); Er = Ea + Eb;
             Xa1 = Xmin(Z1); Xa2 = Xmin(Z2);
-            double da1 = Tip(Z1, X1, 1), da2 = Tip(Z2, X2, s);
-            G1.Cal(this, Z1, X1, 1, da1, Root(Z1, X1, 1), B1, r[2], Dir);
-            G2.Cal(this, Z2, X2, s, da2, Root(Z2, X2, s), B2, r[2], Type ? !Dir : Dir);
+            double da1 = Tip(Z1, X1, 1), da2 = Tip(Z2, X2, s), df1 = Root(Z1, X1, 1), df2 = Root(Z2, X2, s);
+            G1.Cal(this, Z1, X1, 1, da1, df1, B1, r[2], Dir);
+            G2.Cal(this, Z2, X2, s, da2, df2, B2, r[2], Type ? !Dir : Dir);
             Xb1 = TipThick(G1, da1); Xb2 = TipThick(G2, da2);
-            Da1 = da1 / 1000; Df1 = Root(Z1, X1, 1) / 1000; Da2 = da2 / 1000; Df2 = Root(Z2, X2, s) / 1000;
+            Da1 = da1 / 1000; Df1 = df1 / 1000; Da2 = da2 / 1000; Df2 = df2 / 1000;
             Ha1 = G1.Ha * 1000; Hf1 = G1.Hf; Ha2 = G2.Ha * 1000; Hf2 = G2.Hf;
         }
 
