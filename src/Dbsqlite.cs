@@ -130,9 +130,12 @@ namespace Interop.Office.Core
         public SQLiteDataReader DBReader(string SqlString)
         {
             SQLiteCommand cmd = new SQLiteCommand(SqlString, cn);
-            // The connection must already be open, because nothing here opens it. The reader is
-            // returned with the connection still in use.
-            return cmd.ExecuteReader();
+            // The connection is opened here if needed, and closing the reader closes it again.
+            if (cn.State != ConnectionState.Open)
+            {
+                cn.Open();
+            }
+            return cmd.ExecuteReader(CommandBehavior.CloseConnection);
         }    
         /// <summary>
         /// DataSet
@@ -176,11 +179,18 @@ namespace Interop.Office.Core
             }
             // This command sets its own 500-second timeout. The TimeOut property is not read here.
             cmd.CommandTimeout = 500;           
-            count = cmd.ExecuteNonQuery();
-            if (cn.State!=ConnectionState.Closed)
+            try
             {
-                cn.Close();
-            }          
+                count = cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                cmd.Dispose();
+                if (cn.State != ConnectionState.Closed)
+                {
+                    cn.Close();
+                }
+            }
             return count;
         }        
         /// <summary>
@@ -301,14 +311,14 @@ namespace Interop.Office.Core
 
             foreach (DataRow dr in dt.Rows)
             {
-                // Values are taken by column position for every DataTable column. The parameters
-                // are bound by the names collected in AList, in that same order.
-                object[] pValue = new object[dt.Columns.Count];
+                // Values are taken by column position, skipping ID20 as the names do. The
+                // parameters are bound by the names collected in AList, in that same order.
+                ArrayList pValue = new ArrayList();
                 for (int i = 0; i < dt.Columns.Count; i++)
                 {
-                    pValue[i] = dr[i];
+                    if (dt.Columns[i].ColumnName.Replace('.', '_').ToLower() != "id20") pValue.Add(dr[i]);
                 }
-                int re = Excute(sql1, SI.ArrayListToArr(AList), pValue);
+                int re = Excute(sql1, SI.ArrayListToArr(AList), pValue.ToArray());
                 // Only rows whose insert reports exactly one affected row are counted, so the
                 // return value can be less than dt.Rows.Count.
                 if (re == 1)
@@ -428,10 +438,18 @@ namespace Interop.Office.Core
                 cn.Open();
             }
             cmd.CommandTimeout = 500;
-            // Unlike Excute, this path does not close the connection afterwards.
-            int count = cmd.ExecuteNonQuery();
-            cmd.Dispose();
-            Stream.Dispose();
+            // As in Excute, the connection is closed afterwards, also when the update fails.
+            int count;
+            try
+            {
+                count = cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                cmd.Dispose();
+                Stream.Dispose();
+                cn.Close();
+            }
             return count;
         }
 

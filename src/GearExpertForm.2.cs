@@ -38,6 +38,8 @@ namespace Interop.Office.Core
             // Du become null. Text that does not parse throws FormatException and leaves Trans
             // partly loaded.
             System.IO.StreamReader sr = new System.IO.StreamReader(sFilePath);
+            try
+            {
             Trans.M  = Convert.ToDouble(sr.ReadLine()) ;
             Trans.i  = Convert.ToDouble(sr.ReadLine()) ;
             Trans.Z1 = Convert.ToDouble(sr.ReadLine()) ;
@@ -102,8 +104,12 @@ namespace Interop.Office.Core
             aDeFine.gMat2.Row = Convert.ToInt16(sr.ReadLine());
             aDeFine.gMat2.Hlimt = Convert.ToDouble(sr.ReadLine());
             aDeFine.gMat2.Flimt = Convert.ToDouble(sr.ReadLine());
-
-            sr.Close();
+            }
+            finally
+            {
+                // The file is closed also when a line does not parse.
+                sr.Close();
+            }
         }
         /// <summary>
         /// 输出计算结果文档
@@ -174,17 +180,17 @@ namespace Interop.Office.Core
             _GearSB.AppendLine("齿轮2全齿高h2:        " + Math.Round(Trans.Hf2 * 1000 + Trans.Ha2, 3));
             _GearSB.AppendLine("齿轮2齿顶压力角αat2: " + Math.Round(Trans.G2.Aat, 3));
             _GearSB.AppendLine("");
-            _GearSB.AppendLine("齿轮1分度圆弦齿厚sh1: " + Math.Round(Trans.G1.Sw, 3));
+            _GearSB.AppendLine("齿轮1分度圆弦齿厚sh1: " + Math.Round(Trans.G1.Sw * 1000, 3));
             _GearSB.AppendLine("齿轮1分度圆弦齿高hh1: " + Math.Round(Trans.G1.Hcn, 3));
-            _GearSB.AppendLine("齿轮1固定弦齿厚sch1:  " + Math.Round(Trans.G1.Sc, 3));
-            _GearSB.AppendLine("齿轮1固定弦齿高hch1:  " + Math.Round(Trans.G1.Hcn, 3));
+            _GearSB.AppendLine("齿轮1固定弦齿厚sch1:  " + Math.Round(Trans.G1.Sc * 1000, 3));
+            _GearSB.AppendLine("齿轮1固定弦齿高hch1:  " + Math.Round(Trans.G1.Hch, 3));
             _GearSB.AppendLine("齿轮1公法线跨齿数K1:  " + Trans.G1.k);
             _GearSB.AppendLine("齿轮1公法线长度Wk1:   " + Math.Round(Trans.G1.W, 3));
             _GearSB.AppendLine("");
-            _GearSB.AppendLine("齿轮2分度圆弦齿厚sh2: " + Math.Round(Trans.G2.Sw, 3));
+            _GearSB.AppendLine("齿轮2分度圆弦齿厚sh2: " + Math.Round(Trans.G2.Sw * 1000, 3));
             _GearSB.AppendLine("齿轮2分度圆弦齿高hh2: " + Math.Round(Trans.G2.Hcn, 3));
-            _GearSB.AppendLine("齿轮2固定弦齿厚sch2:  " + Math.Round(Trans.G2.Sc, 3));
-            _GearSB.AppendLine("齿轮2固定弦齿高hch2:  " + Math.Round(Trans.G2.Hcn, 3));
+            _GearSB.AppendLine("齿轮2固定弦齿厚sch2:  " + Math.Round(Trans.G2.Sc * 1000, 3));
+            _GearSB.AppendLine("齿轮2固定弦齿高hch2:  " + Math.Round(Trans.G2.Hch, 3));
             _GearSB.AppendLine("齿轮2公法线跨齿数K2:  " + Trans.G2.k);
             _GearSB.AppendLine("齿轮2公法线长度Wk2:   " + Math.Round(Trans.G2.W, 3));
 
@@ -454,6 +460,8 @@ namespace Interop.Office.Core
                 }
                 catch (Exception e)
                 {
+                    StringOperate.Alert(e.Message);
+                    return null;
                 }
                 if (di != null)
                 {

@@ -776,13 +776,13 @@ namespace Interop.Office.Core
         // 工具条 复制
         private void tlbCopy_Click(object sender, EventArgs e)
         {
-            SendKeys.SendWait("^C");
+            SendKeys.SendWait("^c");
         }
 
         // 工具条 粘贴
         private void tlbPaste_Click(object sender, EventArgs e)
         {
-            SendKeys.SendWait("^V");
+            SendKeys.SendWait("^v");
         }
 
         // 菜单 导出文本
@@ -855,12 +855,13 @@ namespace Interop.Office.Core
         private void gSaveDoc(string sFilePath)
         {
             // 数据输入部分
+            StreamWriter sr = null;
             try
             {
                 // Each value goes on its own line with no key, so a reader can only match values
                 // by position. Hc, i, Pfp, X1 and X2 are each written twice. Adding, removing or
                 // reordering any line shifts every later value for files already saved.
-                StreamWriter sr = new StreamWriter(sFilePath);
+                sr = new StreamWriter(sFilePath);
                 sr.WriteLine(Trans.M); // M 模数
                 sr.WriteLine(Trans.i); // I 传动比
                 sr.WriteLine(Trans.Z1);// Z1 小齿轮齿数
@@ -921,6 +922,11 @@ namespace Interop.Office.Core
                 // Errors end in an alert and are not rethrown, so the caller carries on after a
                 // failed save.
                 StringOperate.Alert(GE.Message);
+            }
+            finally
+            {
+                // The file is closed also when a write fails.
+                sr?.Close();
             }
         }
 

@@ -82,7 +82,7 @@ namespace Interop.Office.Core
 				// The enum member's name is used as the registry value name, so members reaching
 				// this branch must match a value under "Shell Folders".
 				string name = spname.ToString();
-				return registryKey.GetValue(name).ToString();
+				using (registryKey) return registryKey.GetValue(name).ToString();
 			}
 			return Environment.GetFolderPath(specialFolder);
 		}
@@ -92,10 +92,14 @@ namespace Interop.Office.Core
 			// Drops the leading backslash and adds a trailing one so every segment ends in a
 			// separator. For example "\a\b" becomes "a\b\", which opens "a" and then "b".
 			s = s.Remove(0, 1) + "\\";
+			Microsoft.Win32.RegistryKey callerRoot = root;
 			while (s.IndexOf("\\") != -1)
 			{
-				// Each pass opens one segment read-only under the key opened before it.
+				// Each pass opens one segment read-only under the key opened before it, and closes
+				// that key unless it is the caller's root.
+				Microsoft.Win32.RegistryKey parent = root;
 				root = root.OpenSubKey(s.Substring(0, s.IndexOf("\\")));
+				if (parent != callerRoot) parent.Close();
 				s = s.Remove(0, s.IndexOf("\\") + 1);
 			}
 			return root;

@@ -20,15 +20,16 @@ namespace Interop.Office.Core
         {
             // Scans every open document from the first on each call, so a title renamed on an
             // earlier call is checked against all documents again. Returns true only when no open
-            // part has the title _GearTitle.
+            // document has the title _GearTitle.
             ModelDoc2 currentDoc = swApp.GetFirstDocument();
             while (currentDoc != null)
             {
-                string strTitle = string.Empty;
+                // An unsaved document's title has no extension and is compared as it stands.
+                string strTitle = currentDoc.GetTitle();
                 if (currentDoc.GetTitle().ToUpper().EndsWith(".SLDPRT"))
                 {
-                    // Seven is the length of ".SLDPRT". Documents of other types keep an empty
-                    // strTitle, so only part titles are compared.
+                    // Seven is the length of ".SLDPRT". Titles of saved documents of other types
+                    // keep their extension, so they never match.
                     strTitle = currentDoc.GetTitle().Substring(0, currentDoc.GetTitle().Length - 7);
                 }
 

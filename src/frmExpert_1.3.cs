@@ -265,7 +265,7 @@ namespace Interop.Office.Core
 
             vDrawing.ActivateView(swView1.Name);
             // Arc11 is expected to be the pitch circle, dimensioned as Dn.
-            swDoc.Extension.SelectByID2("Arc11", "SKETCHSEGMENT", 0, 0, 0, true, 0, null, 0);           
+            swDoc.Extension.SelectByID2("Arc11", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);           
             swDisDim = (SolidWorks.Interop.sldworks.DisplayDimension)swDoc.AddDimension2(l2, a312, 0);
             swDoc.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 1, false, 7, 7, "<MOD-DIAM>", "", true, "", "", false);
             swAnno = (SolidWorks.Interop.sldworks.Annotation)swDisDim.GetAnnotation();

@@ -70,7 +70,7 @@ namespace Interop.Office.Core
                 g = Trans.M / 2d / 1000d;
 
                 //check the a-d-m-i values
-                if (G.Da >= 2d * m && e >= 2.5 * Trans.M / 1000d)
+                if (G.Da < 2d * m || e < 2.5 * Trans.M / 1000d)
                     strError = "为保证强度，孔径应大于" + Math.Round(G.Da * 1000 / 2, 4) + "。";
                 else if (e < 1E-03)
                     strError = "孔过大，应减小阵列孔径或增大孔直径";

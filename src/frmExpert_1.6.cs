@@ -19,7 +19,7 @@ namespace Interop.Office.Core
             // after both are checked as non-empty.
             dm11 = Convert.ToDouble(aa); dj1 = Convert.ToDouble(cc);
             if (dm11 == 0) strError = "1"; else if (dj1 == 0) strError = "1";
-            else if (dm11 < 6) strError = "孔径应大于6"; else if (G.Da > 0.5) strError = "锻造齿轮外径应小于500";
+            else if (dm11 < 6) strError = "孔径应大于6"; else if (dm11 > 500) strError = "孔径应小于等于500"; else if (G.Da > 0.5) strError = "锻造齿轮外径应小于500";
             if (strError != "0") { StringOperate.Alert(strError); return; }
             // The key row is the smallest table entry whose nominal diameter is at least the bore.
             // For example, with a 42 mm bore, rows at 38 and 44 return the 44 row, which gives the
@@ -36,9 +36,9 @@ namespace Interop.Office.Core
             // The hub diameter is 1.6 × bore. For example, a 40 mm bore gives mkj = 0.064 m.
             double mkj = 1.6 * ddm11;//模孔径
             double Hit = .3 * B;
-            // The recess depth is 2.5 modules. For example, M = 4 gives 0.01 m.
+            // The recess depth is 2.5 modules, at least 8 mm. For example, M = 4 gives 0.01 m.
             double mHd = Trans.M * 2.5 / 1000;//灌封高度
-            if (mHd < 8) mHd = 0.008;
+            if (mHd < 0.008) mHd = 0.008;
             // This is the recess bottom diameter. For example, with Df = 0.3 and mHd = 0.01, mkcd
             // = 0.28.
             double mkcd = G.Df - 2 * mHd;//模孔长度
@@ -592,11 +592,13 @@ namespace Interop.Office.Core
             dawang.ClearSelection2(true);
             dawang.CreateLine2(cszz + B / 2 - bmk, cszy + mkcd / 2 - bmk, 0, cszz + B / 2 - bmk, cszy + mkj / 2 + bmk, 0);
             dawang.ClearSelection2(true);
-            // The vertical hub-end and chamfer lines span the full bore height.
-            dawang.CreateLine2(cszz - mkcc / 2, cszy + ddm11 / 2 + t, 0, cszz - mkcc / 2, cszy - ddm11 / 2 - t, 0);
-            dawang.CreateLine2(cszz - mkcc / 2 + t, cszy + ddm11 / 2, 0, cszz - mkcc / 2 + t, cszy - ddm11 / 2, 0);
-            dawang.CreateLine2(cszz + mkcc / 2, cszy + ddm11 / 2 + t, 0, cszz + mkcc / 2, cszy - ddm11 / 2 - t, 0);
-            dawang.CreateLine2(cszz + mkcc / 2 - t, cszy + ddm11 / 2, 0, cszz + mkcc / 2 - t, cszy - ddm11 / 2, 0);
+            // The vertical hub-end and chamfer lines span the full bore height. With user shaft
+            // lengths the hub ends are at B/2 plus the front or back shaft length.
+            double hubL = zzd ? cszz - B / 2 - zhengzhou : cszz - mkcc / 2, hubR = zzd ? cszz + B / 2 + fanzhou : cszz + mkcc / 2;
+            dawang.CreateLine2(hubL, cszy + ddm11 / 2 + t, 0, hubL, cszy - ddm11 / 2 - t, 0);
+            dawang.CreateLine2(hubL + t, cszy + ddm11 / 2, 0, hubL + t, cszy - ddm11 / 2, 0);
+            dawang.CreateLine2(hubR, cszy + ddm11 / 2 + t, 0, hubR, cszy - ddm11 / 2 - t, 0);
+            dawang.CreateLine2(hubR - t, cszy + ddm11 / 2, 0, hubR - t, cszy - ddm11 / 2, 0);
             dawang.CreateLine2(cszz - B / 2, cszy - mkj / 2, 0, cszz - B / 2, cszy - G.Da / 2 + mkzd, 0);
             dawang.CreateLine2(cszz + B / 2, cszy - mkj / 2, 0, cszz + B / 2, cszy - G.Da / 2 + mkzd, 0);
             dawang.CreateLine2(cszz - B / 2, cszy - G.Da / 2 + mkzd, 0, cszz - B / 2 + mkzd, cszy - G.Da / 2, 0);
@@ -611,7 +613,7 @@ namespace Interop.Office.Core
             cw = swDrawing.SetCurrentLayer(PresentLayer);//选择图层   
             // Center lines extend 1 mm past the outermost ends. The axis, pitch diameter and
             // hole-pattern diameter are marked for both halves.
-            dawang.CreateCenterLineVB(cszz - mkcc / 2 - zhengzhou - 0.001, cszy, 0, cszz + mkcc / 2 + fanzhou + 0.001, cszy, 0);
+            dawang.CreateCenterLineVB(hubL - 0.001, cszy, 0, hubR + 0.001, cszy, 0);
             dawang.CreateCenterLineVB(cszz - B / 2 - zhengzhou - 0.001, cszy + G.Dn / 2, 0, cszz + B / 2 + fanzhou + 0.001, cszy + G.Dn / 2, 0);
             dawang.CreateCenterLineVB(cszz - B / 2 - zhengzhou - 0.001, cszy - G.Dn / 2, 0, cszz + B / 2 + fanzhou + 0.001, cszy - G.Dn / 2, 0);
             dawang.CreateCenterLineVB(cszz - B / 2 - zhengzhou - 0.001, cszy + mkCi / 2, 0, cszz + B / 2 + fanzhou + 0.001, cszy + mkCi / 2, 0);
@@ -779,13 +781,13 @@ namespace Interop.Office.Core
             dawang.CreateCenterLineVB(srqcc - G.Da / 2 - 0.001, srqcfy, 0, srqcc + G.Da / 2 + 0.001, srqcfy, 0);
             dawang.Extension.SelectByID2("图纸1", "SHEET", 0, 0, 0, false, 0, null, 0);
             dawang.CreateCenterLineVB(srqcc, srqcfy - G.Da / 2 - 0.001, 0, srqcc, srqcfy + G.Da / 2 + 0.001, 0);
-            // A center line is drawn through the first hole.
+            // A center line is drawn through the first hole; without holes it is deleted.
             dawang.CreateCenterLineVB(srqcc, srqcfy + mkCi / 2 - mkrj / 2 - 0.001, 0, srqcc, srqcfy + mkCi / 2 + mkrj / 2 + 0.001, 0);
-            dawang.CreateCenterLineVB(0, 0, 0, 0, srqcc - ddm11 / 2, 0);
             if (mkrj == 0)
             {
                 dawang.EditDelete();
             }
+            dawang.CreateCenterLineVB(0, 0, 0, 0, srqcc - ddm11 / 2, 0);
             PresentLayer = "图层1";
             cw = swDrawing.SetCurrentLayer(PresentLayer);//选择图层 
             //阵列孔

@@ -16,14 +16,16 @@ namespace Interop.Office.Core {
             strError = "0";
             if (aa == "") strError = "1";
             else if (cc == "") strError = "1";
-            // aa is the bore diameter and cc is the chamfer, both as text in millimetres.
-            dm11 = Convert.ToDouble(aa);
-            dj1 = Convert.ToDouble(cc);
+            // aa is the bore diameter and cc is the chamfer, both as text in millimetres. An empty
+            // one counts as zero.
+            dm11 = aa == "" ? 0 : Convert.ToDouble(aa);
+            dj1 = cc == "" ? 0 : Convert.ToDouble(cc);
             // A zero bore or zero chamfer is rejected here. Later steps divide by the bore and
             // place geometry offset by the chamfer.
             if (dm11 == 0) strError = "1";
             else if (dj1 == 0) strError = "1";
             else if (dm11 < 6) strError = "孔径应大于6";
+            else if (dm11 > 500) strError = "孔径应小于等于500";
             else if (G.Da > 0.5) strError = "锻造齿轮外径应小于500";
             if (strError != "0")
             {
@@ -34,8 +36,8 @@ namespace Interop.Office.Core {
                 // example, a 23 mm bore takes the row for the next listed diameter at or above 23.
                 // The bore is concatenated into the query as a number.
                 string sql = "select * from [Tolerance_平键] where [公称直径] >=" + dm11 + " order by [公称直径] ASC limit 1";
-                // The code reads Rows[0] directly, so a bore larger than every row in the table
-                // leaves no row to read.
+                // The code reads Rows[0] directly; bores above 500, the table's last row, are
+                // rejected above.
                 System.Data.DataTable dt1 = Database.DBTable(sql);
                 // Key width b, used as the slot width in the front view.
                 b1 = Convert.ToDouble(dt1.Rows[0]["基本尺寸"]);
@@ -54,9 +56,8 @@ namespace Interop.Office.Core {
                        DaufS = 1.6 * RadiusK1,
                        KuanduK = 0.3 * KuanduQ,
                        DaoJiao = Trans.M * 2.5 / 1000;
-                // The chamfer distance from the tip is forced to 8 mm whenever the computed value
-                // falls below 8.
-                if (DaoJiao < 8) DaoJiao = 0.008;
+                // The chamfer distance from the tip is at least 8 mm.
+                if (DaoJiao < 0.008) DaoJiao = 0.008;
                 // DaufQ is the rim inner diameter: the root diameter less twice that chamfer
                 // distance. RadiusZ is the pitch diameter of the web holes, midway between the hub
                 // and the rim. RuanYinCD is a quarter of the radial gap. Example: DaufQ = 0.2 and
@@ -785,10 +786,12 @@ namespace Interop.Office.Core {
                     modeldoc2.ClearSelection2(true);
                     modeldoc2.CreateLine2(LengthDa + KuanduK / 2, Length2 + DaufQ / 2 - XianKuanW, 0, LengthDa + KuanduK / 2, Length2 + DaufS / 2 + XianKuanW, 0);
                     modeldoc2.ClearSelection2(true);
-                    modeldoc2.CreateLine2(LengthDa - DaoJiaoll / 2, Length2 + RadiusK1 / 2 + RadiusS, 0, LengthDa - DaoJiaoll / 2, Length2 - RadiusK1 / 2 - RadiusS, 0);
-                    modeldoc2.CreateLine2(LengthDa - DaoJiaoll / 2 + RadiusS, Length2 + RadiusK1 / 2, 0, LengthDa - DaoJiaoll / 2 + RadiusS, Length2 - RadiusK1 / 2, 0);
-                    modeldoc2.CreateLine2(LengthDa + DaoJiaoll / 2, Length2 + RadiusK1 / 2 + RadiusS, 0, LengthDa + DaoJiaoll / 2, Length2 - RadiusK1 / 2 - RadiusS, 0);
-                    modeldoc2.CreateLine2(LengthDa + DaoJiaoll / 2 - RadiusS, Length2 + RadiusK1 / 2, 0, LengthDa + DaoJiaoll / 2 - RadiusS, Length2 - RadiusK1 / 2, 0);
+                    // Hub ends: ±DaoJiaoll/2, or with zzd B/2 plus the front or back shaft length.
+                    double hubL = zzd ? LengthDa - KuanduQ / 2 - zhengzhou : LengthDa - DaoJiaoll / 2, hubR = zzd ? LengthDa + KuanduQ / 2 + fanzhou : LengthDa + DaoJiaoll / 2;
+                    modeldoc2.CreateLine2(hubL, Length2 + RadiusK1 / 2 + RadiusS, 0, hubL, Length2 - RadiusK1 / 2 - RadiusS, 0);
+                    modeldoc2.CreateLine2(hubL + RadiusS, Length2 + RadiusK1 / 2, 0, hubL + RadiusS, Length2 - RadiusK1 / 2, 0);
+                    modeldoc2.CreateLine2(hubR, Length2 + RadiusK1 / 2 + RadiusS, 0, hubR, Length2 - RadiusK1 / 2 - RadiusS, 0);
+                    modeldoc2.CreateLine2(hubR - RadiusS, Length2 + RadiusK1 / 2, 0, hubR - RadiusS, Length2 - RadiusK1 / 2, 0);
                     modeldoc2.CreateLine2(LengthDa - KuanduQ / 2 + RadiusS, Length2 + DaufQ / 2, 0, LengthDa - KuanduQ / 2 + RadiusS, Length2 + DaufS / 2, 0);
                     modeldoc2.CreateLine2(LengthDa + KuanduQ / 2 - RadiusS, Length2 + DaufQ / 2, 0, LengthDa + KuanduQ / 2 - RadiusS, Length2 + DaufS / 2, 0);
                     modeldoc2.ClearSelection2(true);
@@ -808,9 +811,9 @@ namespace Interop.Office.Core {
                     layerName = "图层3";
                     FormatLayer = swDraw.SetCurrentLayer(layerName);
                     // Centre lines: the axis, the pitch line (G.Dn) on each side, and the web hole
-                    // centres. Each extends 1 mm past the outline. zhengzhou and fanzhou are added
-                    // on each side in both modes.
-                    modeldoc2.CreateCenterLineVB(LengthDa - DaoJiaoll / 2 - zhengzhou - 0.001, Length2, 0, LengthDa + DaoJiaoll / 2 + fanzhou + 0.001, Length2, 0);
+                    // centres. Each extends 1 mm past the outline: the axis past the hub ends, the
+                    // others past the shaft lengths zhengzhou and fanzhou.
+                    modeldoc2.CreateCenterLineVB(hubL - 0.001, Length2, 0, hubR + 0.001, Length2, 0);
                     modeldoc2.CreateCenterLineVB(LengthDa - KuanduQ / 2 - zhengzhou - 0.001, Length2 + G.Dn / 2, 0, LengthDa + KuanduQ / 2 + fanzhou + 0.001, Length2 + G.Dn / 2, 0);
                     modeldoc2.CreateCenterLineVB(LengthDa - KuanduQ / 2 - zhengzhou - 0.001, Length2 - G.Dn / 2, 0, LengthDa + KuanduQ / 2 + fanzhou + 0.001, Length2 - G.Dn / 2, 0);
                     modeldoc2.CreateCenterLineVB(LengthDa - KuanduQ / 2 - zhengzhou - 0.001, Length2 + RadiusZ / 2, 0, LengthDa + KuanduQ / 2 + fanzhou + 0.001, Length2 + RadiusZ / 2, 0);
@@ -989,9 +992,9 @@ namespace Interop.Office.Core {
                     modeldoc2.CreateCenterLineVB(Length3, LengthDr - G.Da / 2 - 0.001, 0, Length3, LengthDr + G.Da / 2 + 0.001, 0);
                     // The centre line through the web hole is deleted for a solid web.
                     modeldoc2.CreateCenterLineVB(Length3, LengthDr + RadiusZ / 2 - RuanYinCD / 2 - 0.001, 0, Length3, LengthDr + RadiusZ / 2 + RuanYinCD / 2 + 0.001, 0);
-                    modeldoc2.CreateCenterLineVB(0, 0, 0, 0, Length3 - RadiusK1 / 2, 0);
                     if (RuanYinCD == 0)
                         modeldoc2.EditDelete();
+                    modeldoc2.CreateCenterLineVB(0, 0, 0, 0, Length3 - RadiusK1 / 2, 0);
                     layerName = "图层1";
                     FormatLayer = swDraw.SetCurrentLayer(layerName);
                     if (RuanYinCD == 0) { }//锻造齿轮

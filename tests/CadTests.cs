@@ -18,13 +18,14 @@ namespace GearDesign.Tests
 
         static string Prop(ModelDoc2 d, string name, string config = "") => d.Extension.get_CustomPropertyManager(config).Get(name);
 
-        // Opens the window, runs the job; the structure dialog gets jiegou and bore, other boxes are closed.
-        static void Job(Action<GearExpertForm> job, string jiegou = "小齿轮", string bore = "20") => Ui.Window(job, m =>
+        // Opens the window, runs the job; the structure dialog gets jiegou, bore and more, other boxes are closed.
+        static void Job(Action<GearExpertForm> job, string jiegou = "小齿轮", string bore = "20", Action<GearStructureForm> more = null) => Ui.Window(job, m =>
         {
             var s = m as GearStructureForm;
             if (s == null) { m.Close(); return; }
             (jiegou == "整体" ? s.rdoZt : jiegou == "锻造" ? s.rdoDz : s.rdoXcl).Checked = true;
             s.dmtt.Text = bore;
+            more?.Invoke(s);
             s.btnOK.PerformClick();
         });
 
@@ -47,6 +48,15 @@ namespace GearDesign.Tests
         });
 
         [Fact]
+        public void AnUnsavedPartOfTheSameNameGivesTheGearANumberedTitle() => Job(f =>
+        {
+            f.numZ1.Value = 37;
+            ((ModelDoc2)ConnectSW.iSwApp.NewDocument("", 0, 0, 0)).SetTitle2("齿轮37×2");
+            f.btnOK1_Click(null, null);
+            Assert.StartsWith("齿轮37×2(1)", Active.GetTitle());
+        });
+
+        [Fact]
         public void RackTakesItsDimensionsFromGear1() => Job(f =>
         {
             Ui.Call(f, "btnOKbar_Click");
@@ -64,7 +74,7 @@ namespace GearDesign.Tests
 
         [Theory]
         [InlineData("button1_Click", "小齿轮", "A0", 20)]
-        [InlineData("button1_Click", "整体", "A1", 20)]
+        [InlineData("button1_Click", "整体", "A1", 40)]
         [InlineData("button1_Click", "锻造", "A2", 60)]
         [InlineData("button2_Click", "锻造", "A4", 120)]
         public void DrawingsHaveTheirViewsDimensionsAndDataTable(string button, string jiegou, string sheet, int z) => Job(f =>
@@ -86,6 +96,9 @@ namespace GearDesign.Tests
         [Theory]
         [InlineData("整体", "5", 20, "孔径应大于6")]
         [InlineData("锻造", "40", 260, "锻造齿轮外径应小于500")]
+        [InlineData("整体", "20", 20, "为保证强度，孔径应大于22。")]
+        [InlineData("锻造", "", 120, "1")]
+        [InlineData("锻造", "600", 120, "孔径应小于等于500")]
         public void BadStructureGivesTheCodesMessageAndNoDrawing(string jiegou, string bore, int z1, string message) => Job(f =>
         {
             f.numZ1.Value = z1;
@@ -94,5 +107,46 @@ namespace GearDesign.Tests
             Assert.Contains(message, Ui.Boxes);
             Assert.Equal(n, ConnectSW.iSwApp.Documents.Count);
         }, jiegou, bore);
+
+        static double Len(SketchSegment x) => Math.Sqrt(Math.Pow(x.P[3] - x.P[0], 2) + Math.Pow(x.P[4] - x.P[1], 2));
+
+        // Forged gears (tuzhizhi below Da 200 mm, da500 above) with user shaft lengths 10 and 30 mm and no web holes.
+        [Theory]
+        [InlineData(60)]
+        [InlineData(120)]
+        public void ShaftEndsAndCentreLinesOfAForgedGearFollowTheShaftLengths(int z) => Job(f =>
+        {
+            f.numZ1.Value = z;
+            f.txtB1.Text = "40";
+            Ui.Call(f, "button1_Click");
+            SketchSegment[] all = Active.Sketches.Values.SelectMany(l => l).Where(x => x.Kind == "Line").ToArray();
+            // The hole centre line of a gear without holes is deleted.
+            Assert.DoesNotContain(all, x => x.ConstructionGeometry && Math.Abs(Len(x) - 0.002) < 1e-9);
+            // The bore's end lines (bore + 2 chamfers high) stand at the shaft ends, B/2 + 10 and 30 mm from the
+            // middle of the tip line, 1 mm inside the axis line.
+            SketchSegment[] ends = all.Where(x => !x.ConstructionGeometry && x.P[0] == x.P[3] && Math.Abs(Len(x) - 0.022) < 1e-9).OrderBy(x => x.P[0]).ToArray();
+            double y = (ends[0].P[1] + ends[0].P[4]) / 2;
+            SketchSegment[] view = all.Where(x => x.Sketch == ends[0].Sketch && x.P[1] == x.P[4]).ToArray();
+            SketchSegment tip = view.First(x => !x.ConstructionGeometry && Math.Abs(x.P[1] - y - f.Trans.G1.Da / 2) < 1e-9);
+            SketchSegment axis = view.Single(x => x.ConstructionGeometry && Math.Abs(x.P[1] - y) < 1e-9);
+            double c = (tip.P[0] + tip.P[3]) / 2;
+            Assert.Equal(c - 0.02 - 0.01, ends.First().P[0], 9);
+            Assert.Equal(c + 0.02 + 0.03, ends.Last().P[0], 9);
+            Assert.Equal(ends.First().P[0] - 0.001, Math.Min(axis.P[0], axis.P[3]), 9);
+            Assert.Equal(ends.Last().P[0] + 0.001, Math.Max(axis.P[0], axis.P[3]), 9);
+        }, "锻造", "20", s => { s.zdtt.Checked = true; s.kjtt.Text = "0"; s.zztt.Text = "10"; s.fztt.Text = "30"; });
+    
+        // Forged gears at m = 4: the recess under the root circle is 2.5 modules deep (10 mm), not the 8 mm minimum.
+        [Theory]
+        [InlineData(40)]
+        [InlineData(60)]
+        public void ForgedGearRecessIsTwoAndAHalfModules(int z) => Job(f =>
+        {
+            f.cmbM.Text = "4"; Ui.Call(f, "cmbM_SelectedIndexChanged");
+            f.numZ1.Value = z;
+            f.txtB1.Text = "40";
+            Ui.Call(f, "button1_Click");
+            Assert.Equal(f.Trans.G1.Df - 2 * 0.01, Active.Dimensions.First(x => x.Name == "D2").GetSystemValue2(""), 9);
+        }, "锻造");
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using Interop.Office.Core;
 using Xunit;
 
@@ -27,17 +28,21 @@ namespace GearDesign.Tests
         {
             Dbsqlite db = TempDb();
             DataTable dt = new DataTable();
+            dt.Columns.Add("ID20", typeof(long));
             dt.Columns.Add("名称", typeof(string));
             dt.Columns.Add("d.mm", typeof(double));
-            dt.Rows.Add("a", 1.5);
-            dt.Rows.Add("b", 2.5);
+            dt.Rows.Add(7L, "a", 1.5);
+            dt.Rows.Add(8L, "b", 2.5);
             Assert.Equal(2, db.CreateTable(dt, "T"));
             Assert.Equal(2, db.CreateTable(dt, "T"));
             DataTable back = db.DBTable("select [ID20],[名称],[d_mm] from [T] order by [ID20]");
             Assert.Equal(new object[] { 1L, "a", 1.5 }, back.Rows[0].ItemArray);
             Assert.Equal(2L, back.Rows[1][0]);
             Assert.Equal(2.5, db.FirstValue("select [d_mm] from [T] where [名称]=@n", new[] { "@n" }, new object[] { "b" }));
-            Assert.True(db.GetAllTableNames().Contains("T"));
+            using (var r = db.DBReader("select [名称] from [T] order by [ID20]"))
+                Assert.True(r.Read() && r.GetString(0) == "a");
+            Assert.ThrowsAny<Exception>(() => db.Excute("drop table [none]"));
+            Assert.Contains("T", Ui.Run(() => db.GetAllTableNames()).Cast<string>());
         }
 
         [Fact]
@@ -50,6 +55,7 @@ namespace GearDesign.Tests
             byte[] bytes = { 3, 3, 3, 1, 2, 0, 255 };
             File.WriteAllBytes(file, bytes);
             Assert.Equal(1, db.WriteFile(file, "update [F] set [FileBlob]=@b", "@b", true));
+            Assert.Contains("F", Ui.Run(() => db.GetAllTableNames()).Cast<string>());
             Assert.Equal(17, ((byte[])db.FirstValue("select [FileBlob] from [F]")).Length);
             Assert.Equal(bytes, db.ReadFileToByte("select [FileBlob] from [F]"));
             string copy = file + ".copy";

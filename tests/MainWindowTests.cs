@@ -119,6 +119,10 @@ namespace GearDesign.Tests
             string text = File.ReadAllText(report);
             Assert.Contains("齿轮1齿顶圆直径da1:   44", text);
             Assert.Contains("齿轮2齿数Z2 :         40", text);
+            // Chordal thicknesses in mm; fixed chord height m(ha* − π/8·sin 2αn) = 1.495 for x = 0.
+            Assert.Contains("齿轮1固定弦齿厚sch1:  2.774", text);
+            Assert.Contains("齿轮1固定弦齿高hch1:  1.495", text);
+            Assert.Contains("齿轮2固定弦齿高hch2:  1.495", text);
         }
 
         // Under Xvfb there is no window manager, so no window is active to receive the keys.

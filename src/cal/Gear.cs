@@ -1,4 +1,4 @@
-// 单个齿轮: 几何尺寸、测量尺寸与 GB/T 10095 公差 (长度 Da…Sc 为 m, W/Hcn/Mt/m/Dm/MD 为 mm)
+// 单个齿轮: 几何尺寸、测量尺寸与 GB/T 10095 公差 (长度 Da…Sc 为 m, W/Hcn/Hch/Mt/m/Dm/MD 为 mm)
 using System;
 using Interop.Office.Core;
 
@@ -7,7 +7,7 @@ namespace GearDesign.cal
     internal class Gear
     {
         internal int z, k;
-        internal double x, m, Mt, Zv, Da, Df, Dn, Db, Width, Ha, Hf, P, Pt, Ptb, Sw, Sc, W, Hcn, Dm, MD;
+        internal double x, m, Mt, Zv, Da, Df, Dn, Db, Width, Ha, Hf, P, Pt, Ptb, Sw, Sc, W, Hcn, Hch, Dm, MD;
         internal double alf, alf_t, beta, Aat, pfp;
         internal bool bDirRight, Ring, m_bReCalDm = true;
         internal short T1, T2, T3;
@@ -45,6 +45,7 @@ namespace GearDesign.cal
             Sw = zv * M * Math.Sin(psi) / 1000;
             Hcn = Ha * 1000 + sg * zv * M / 2 * (1 - Math.Cos(psi));
             Sc = M * (Math.PI / 2 * Math.Pow(Math.Cos(an), 2) + sg * xx * Math.Sin(2 * an)) / 1000;
+            Hch = Ha * 1000 - Sc * 1000 / 2 * Math.Tan(an);   // 固定弦齿高
             // 跨齿数: 测点在 d + 2xm 圆上
             double rx = d / 2 + xx * M, wx = 2 * Math.Sqrt(rx * rx - db * db / 4) * Math.Cos(bb);
             k = (int)Math.Max(1, Math.Min(z - 1, Math.Round(wx / (Math.PI * M * Math.Cos(an)) - (sg * tn + zz * inv) / Math.PI + 0.5)));
