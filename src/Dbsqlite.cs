@@ -273,6 +273,7 @@ namespace Interop.Office.Core
             string paras = "";
             string column = "";
             ArrayList AList = new ArrayList();//参数列表
+            ArrayList columns = new ArrayList();//参数对应的列
             SerializeInfo SI = new SerializeInfo();
             //删除重新创建
             try {
@@ -295,6 +296,7 @@ namespace Interop.Office.Core
                 paras = paras + "@" + name + ",";
                 column = column + "[" + name + "],";
                 AList.Add("@" + name);
+                columns.Add(c);
             }
 
             // ID20 is appended last as the autoincrementing primary key.
@@ -311,14 +313,14 @@ namespace Interop.Office.Core
 
             foreach (DataRow dr in dt.Rows)
             {
-                // Values are taken by column position, skipping ID20 as the names do. The
-                // parameters are bound by the names collected in AList, in that same order.
-                ArrayList pValue = new ArrayList();
-                for (int i = 0; i < dt.Columns.Count; i++)
+                // Values are taken from the columns collected beside the names in AList, so ID20
+                // is skipped in both and the parameters are bound in that same order.
+                object[] pValue = new object[columns.Count];
+                for (int i = 0; i < columns.Count; i++)
                 {
-                    if (dt.Columns[i].ColumnName.Replace('.', '_').ToLower() != "id20") pValue.Add(dr[i]);
+                    pValue[i] = dr[(DataColumn)columns[i]];
                 }
-                int re = Excute(sql1, SI.ArrayListToArr(AList), pValue.ToArray());
+                int re = Excute(sql1, SI.ArrayListToArr(AList), pValue);
                 // Only rows whose insert reports exactly one affected row are counted, so the
                 // return value can be less than dt.Rows.Count.
                 if (re == 1)
