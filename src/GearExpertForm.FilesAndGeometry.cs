@@ -97,13 +97,13 @@ namespace Interop.Office.Core
             Trans.X2  = Convert.ToDouble(sr.ReadLine()) ;
             Trans.xType = Convert.ToByte(sr.ReadLine()) ;
             //材料参数：行数、接触极限、弯曲极限
-            aDeFine.gMat1.Row = Convert.ToInt16(sr.ReadLine());
-            aDeFine.gMat1.Hlimt = Convert.ToDouble(sr.ReadLine());
-            aDeFine.gMat1.Flimt = Convert.ToDouble(sr.ReadLine());
+            GearDefinition.gMat1.Row = Convert.ToInt16(sr.ReadLine());
+            GearDefinition.gMat1.Hlimt = Convert.ToDouble(sr.ReadLine());
+            GearDefinition.gMat1.Flimt = Convert.ToDouble(sr.ReadLine());
 
-            aDeFine.gMat2.Row = Convert.ToInt16(sr.ReadLine());
-            aDeFine.gMat2.Hlimt = Convert.ToDouble(sr.ReadLine());
-            aDeFine.gMat2.Flimt = Convert.ToDouble(sr.ReadLine());
+            GearDefinition.gMat2.Row = Convert.ToInt16(sr.ReadLine());
+            GearDefinition.gMat2.Hlimt = Convert.ToDouble(sr.ReadLine());
+            GearDefinition.gMat2.Flimt = Convert.ToDouble(sr.ReadLine());
             }
             finally
             {

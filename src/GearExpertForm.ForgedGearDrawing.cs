@@ -625,7 +625,7 @@ namespace Interop.Office.Core
             View wyview = swDrawing.CreateViewport3(wyx, wyy, 0, 0);// 创建一个视图
             wyview.ScaleDecimal = gczy;//相对于视图的比例
             swDrawing.ActivateView(wyview.Name);//激活这个视图
-            aDeFine woshishui = new aDeFine();//调用公式计算类
+            GearDefinition woshishui = new GearDefinition();//调用公式计算类
             // Rows before 100 hold involute points. Row 100 holds the point count in column 0.
             double[,] Qwang = woshishui.GetPoints(G, swApp.RevisionNumber());
             int ii = Convert.ToInt16(Qwang[100, 0]); //计算公式中的渐开线点的个数

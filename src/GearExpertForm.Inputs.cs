@@ -491,7 +491,7 @@ namespace Interop.Office.Core
 		private void btnStrength_Click(object sender, System.EventArgs e)
 		{
 			// The strength form is shown modeless and receives the same Trans object.
-			afrmIso form = new afrmIso(Trans);
+			StrengthForm form = new StrengthForm(Trans);
 			form.StartPosition = FormStartPosition.CenterScreen;
 			form.Show();
 

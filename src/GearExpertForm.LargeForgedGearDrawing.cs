@@ -827,7 +827,7 @@ namespace Interop.Office.Core {
                     view2.ScaleDecimal = RuanYinAngle;
                     swDraw.ActivateView(view2.Name);
                     double[,] returnResult ;
-                    aDeFine vds = new aDeFine();
+                    GearDefinition vds = new GearDefinition();
                      // GetPoints returns the tooth flank points. Row 100 holds the number of the
                      // last used row in column 0. Rows 0..count hold x,y offsets from the gear
                      // centre.

@@ -26,7 +26,7 @@ namespace Interop.Office.Core
             ((Dimension)swModel.Parameter("B@拉伸1")).SetSystemValue2(G.Width, (int)swInConfigurationOpts_e.swThisConfiguration);
 
             // One tooth space: the flank, its mirror about Line1, the root arc and an arc past the tip.
-            double[,] P = new aDeFine().GetPoints(G, swApp.RevisionNumber());
+            double[,] P = new GearDefinition().GetPoints(G, swApp.RevisionNumber());
             int J = Convert.ToInt16(P[100, 0]);
             swModel.Extension.SelectByID2(StringOperate.CEN("前视基准面"), "PLANE", 0, 0, 0, false, 0, null, 0);
             swModel.SketchManager.InsertSketch(true);

@@ -111,7 +111,7 @@ namespace Interop.Office.Core
             vDrawing.ActivateView(swView1.Name);
 
 
-            aDeFine aa = new aDeFine();
+            GearDefinition aa = new GearDefinition();
             Double[,] P = aa.GetPoints(G, swApp.RevisionNumber());
             // Row 100 of the point array carries the spline point count and a second value; rows 0
             // to J are profile points relative to the gear centre.

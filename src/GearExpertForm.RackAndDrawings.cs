@@ -419,9 +419,9 @@ namespace Interop.Office.Core
             SwM.SetAtrByModel("配对齿轮齿数", strs[12], swmd);
             SwM.SetAtrByModel("单个齿距偏差", G.sFpt, swmd);
             SwM.SetAtrByModel("齿距累积总偏差", G.sFp, swmd);
-            SwM.SetAtrByModel("齿廓计值范围", Math.Round(Z_chilun.lma, 3).ToString(), swmd);
+            SwM.SetAtrByModel("齿廓计值范围", Math.Round(EvaluationRanges.Profile, 3).ToString(), swmd);
             SwM.SetAtrByModel("齿廓总偏差", G.sFa, swmd);
-            SwM.SetAtrByModel("螺旋线计值范围", Math.Round(Z_chilun.lmbb, 3).ToString(), swmd);
+            SwM.SetAtrByModel("螺旋线计值范围", Math.Round(EvaluationRanges.Helix, 3).ToString(), swmd);
             SwM.SetAtrByModel("螺旋线总偏差", G.sFb, swmd);
             SwM.SetAtrByModel("径向跳动", G.sFr, swmd);
 

@@ -255,11 +255,11 @@ namespace Interop.Office.Core
                     dd.ActivateView(vPortView_2.Name);
 
 
-                    aDeFine aDeFine = new aDeFine();
+                    GearDefinition GearDefinition = new GearDefinition();
                     // temppoints holds the tooth-flank points relative to the gear centre. Row
                     // 100, column 0 holds the index of the last point, so at most 101 points are
                     // read.
-                    double[,] temppoints = new aDeFine().GetPoints(G, swApp.RevisionNumber());
+                    double[,] temppoints = new GearDefinition().GetPoints(G, swApp.RevisionNumber());
                     // The null check below comes after Doc has already been used above.
                     short ccc = Convert.ToInt16(temppoints[100, 0]);
                     if (Doc == null)

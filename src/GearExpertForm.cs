@@ -336,11 +336,11 @@ namespace Interop.Office.Core
 			// Must run first, since helpProvider1 is created here.
 			InitializeComponent();
 			helpProvider1.HelpNamespace = AllData.strHelpFile;
-			// Every new form gets a new Transmission, and its constructor replaces aDeFine.gMat1
+			// Every new form gets a new Transmission, and its constructor replaces GearDefinition.gMat1
 			// and gMat2 with new Material instances.
 			Trans = new Transmission();
-			aDeFine.gMat1 = new Material();
-			aDeFine.gMat2 = new Material();
+			GearDefinition.gMat1 = new Material();
+			GearDefinition.gMat2 = new Material();
 		}
 		
 
@@ -810,7 +810,7 @@ namespace Interop.Office.Core
         // 计算器
         private void mnuInv_Click(object sender, EventArgs e)
         {
-            afrminv frmInvComputer = new afrminv();
+            InvoluteForm frmInvComputer = new InvoluteForm();
             frmInvComputer.Show();
             frmInvComputer.BringToFront();
         }
@@ -820,24 +820,24 @@ namespace Interop.Office.Core
         // 内外啮合最小差值齿轮
         private void mnuLessT_Click(object sender, EventArgs e)
         {
-            afrm2ZX1 frm = new afrm2ZX1(Trans.M, Trans.Z1);
+            SmallToothDifferenceForm frm = new SmallToothDifferenceForm(Trans.M, Trans.Z1);
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 // The dialog's result is always treated as an internal planetary pair in mode 3,
                 // and its values overwrite the current ones.
                 Trans.Type = false;
                 Trans.CalType = 3;
-                Trans.Z1 = frm.lessT2.z1;
-                Trans.Z2 = frm.lessT2.Z2;
-                Trans.M = frm.lessT2.m;
+                Trans.Z1 = frm.Pair.z1;
+                Trans.Z2 = frm.Pair.z2;
+                Trans.M = frm.Pair.m;
                 Trans.bPlanet = true;
                 // The difference of the two corrections is stored as X, for example X1 = 0.2 and
                 // X2 = 0.5 give X = 0.3.
-                Trans.X = frm.lessT2.X2 - frm.lessT2.X1;
-                Trans.X1 = frm.lessT2.X1;
-                Trans.X2 = frm.lessT2.X2;
-                Trans.Aw = frm.lessT2.Aw;
-                Trans.Hc = frm.lessT2.Ha;
+                Trans.X = frm.Pair.X2 - frm.Pair.X1;
+                Trans.X1 = frm.Pair.X1;
+                Trans.X2 = frm.Pair.X2;
+                Trans.Aw = frm.Pair.Aw;
+                Trans.Hc = frm.Pair.Ha;
                 toolCalculate.PerformClick();
                 // Trans.Type is already false here, but clicking the radio button brings the page
                 // in line with it. The click runs RadioExternal_CheckedChanged, so a second
@@ -907,14 +907,14 @@ namespace Interop.Office.Core
                 sr.WriteLine(Trans.X1);
                 sr.WriteLine(Trans.X2);
                 sr.WriteLine((int)Trans.xType);
-                // Material data comes from aDeFine rather than Trans. It follows the transmission
+                // Material data comes from GearDefinition rather than Trans. It follows the transmission
                 // data in the file.
-                sr.WriteLine((int)aDeFine.gMat1.Row);
-                sr.WriteLine(aDeFine.gMat1.Hlimt);
-                sr.WriteLine(aDeFine.gMat1.Flimt);
-                sr.WriteLine((int)aDeFine.gMat2.Row);
-                sr.WriteLine(aDeFine.gMat2.Hlimt);
-                sr.WriteLine(aDeFine.gMat2.Flimt);
+                sr.WriteLine((int)GearDefinition.gMat1.Row);
+                sr.WriteLine(GearDefinition.gMat1.Hlimt);
+                sr.WriteLine(GearDefinition.gMat1.Flimt);
+                sr.WriteLine((int)GearDefinition.gMat2.Row);
+                sr.WriteLine(GearDefinition.gMat2.Hlimt);
+                sr.WriteLine(GearDefinition.gMat2.Flimt);
                 sr.Close();
             }
             catch (Exception GE)

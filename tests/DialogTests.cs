@@ -13,12 +13,12 @@ namespace GearDesign.Tests
         static void Job(Action<GearExpertForm> job, Action<Form> answer = null) => Ui.Window(job, answer);
 
         // Answers the small-tooth-difference dialog once, posted so that the boxes it opens are answered too.
-        static Action<Form> LessT(string dz, string ha, Action<afrm2ZX1> after = null)
+        static Action<Form> LessT(string dz, string ha, Action<SmallToothDifferenceForm> after = null)
         {
             bool done = false;
             return m =>
             {
-                if (!(m is afrm2ZX1 d)) m.Close();
+                if (!(m is SmallToothDifferenceForm d)) m.Close();
                 else if (!done)
                 {
                     done = true;
@@ -27,17 +27,17 @@ namespace GearDesign.Tests
             };
         }
 
-        static afrmIso Strength(GearExpertForm w)
+        static StrengthForm Strength(GearExpertForm w)
         {
             w.ToolStrength.PerformClick();
-            return Application.OpenForms.OfType<afrmIso>().Last();
+            return Application.OpenForms.OfType<StrengthForm>().Last();
         }
 
         [Fact]
         public void InvoluteCalculatorGivesInv20AndBack() => Job(w =>
         {
             Ui.Call(w, "mnuInv_Click");
-            var f = Application.OpenForms.OfType<afrminv>().Last();
+            var f = Application.OpenForms.OfType<InvoluteForm>().Last();
             f.txtAngle.Text = "20";
             f.btnInv.PerformClick();
             Assert.Equal(0.014904, double.Parse(f.txtInv.Text), 6);
@@ -56,7 +56,7 @@ namespace GearDesign.Tests
             Assert.True(w.RadioInternal.Checked);
             Assert.Equal(t.Z1 + 3, t.Z2);
             Assert.Equal(0.8, t.Hc);
-            Assert.True(afrm2ZX1.Check(t.M, t.Z1, t.Z2, t.Hc, t.X1, t.X2)[0] >= 0);
+            Assert.True(SmallToothDifferenceForm.Check(t.M, t.Z1, t.Z2, t.Hc, t.X1, t.X2)[0] >= 0);
             Assert.True(t.Ea >= 1);
             Assert.Equal(t.Aw.ToString(), w.cmbAw.Text);
             Assert.Equal(t.X2, double.Parse(w.txtX2.Text), 4);
@@ -67,7 +67,7 @@ namespace GearDesign.Tests
         {
             bool stayed = false, type = false;
             Job(w => { w.toolLessT.PerformClick(); type = w.Trans.Type; },
-                LessT("1", "0.6", d => { stayed = d.Visible && d.lessT2 == null; d.btnCancel.PerformClick(); }));
+                LessT("1", "0.6", d => { stayed = d.Visible && d.Pair == null; d.btnCancel.PerformClick(); }));
             Assert.True(stayed && type);
             Assert.Contains("齿数差太小，找不到满足 Gs≥0 且 ε≥1 的变位系数", Ui.Boxes);
         }
@@ -90,8 +90,8 @@ namespace GearDesign.Tests
             var f = Strength(w);
             double sh = f.SH[0], sf = f.SF[0], sh2 = f.SH[1];
             f.cmbMat1.SelectedIndex = 6;
-            Assert.Equal(6, aDeFine.gMat1.Row);
-            Assert.Equal(1500, aDeFine.gMat1.Hlimt);
+            Assert.Equal(6, GearDefinition.gMat1.Row);
+            Assert.Equal(1500, GearDefinition.gMat1.Hlimt);
             Assert.True(f.SH[0] > sh && f.SF[0] > sf);
             Assert.Equal(sh2, f.SH[1]);
             f.cmbKaFlag.SelectedIndex = 2; f.cmbKaValue.SelectedIndex = 2;

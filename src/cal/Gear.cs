@@ -65,8 +65,8 @@ namespace GearDesign.cal
             sFwwi = Tol(2.96 * m2 + 0.01 * sd + 0.8, T2).ToString();
             double fb = Tol(0.1 * sd + 0.63 * sb + 4.2, T3);
             sFb = sfx = fb.ToString(); sfy = (fb / 2).ToString();
-            Z_chilun.lma = 0.92 * ga;
-            Z_chilun.lmbb = b - 2 * Math.Min(0.05 * b, M);
+            EvaluationRanges.Profile = 0.92 * ga;
+            EvaluationRanges.Helix = b - 2 * Math.Min(0.05 * b, M);
         }
 
         internal void CalPfp()

@@ -10,7 +10,7 @@ namespace Interop.Office.Core
         internal double Flimt;   // σFlim, MPa
     }
 
-    internal class aDeFine
+    internal class GearDefinition
     {
         internal static Material gMat1 = new Material();
         internal static Material gMat2 = new Material();

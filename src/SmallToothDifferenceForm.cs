@@ -4,21 +4,21 @@ using System.Windows.Forms;
 
 namespace Interop.Office.Core
 {
-    internal class lessT2
+    internal class SmallToothDifferencePair
     {
-        internal double z1, Z2, m, X1, X2, Aw, Ha;
+        internal double z1, z2, m, X1, X2, Aw, Ha;
     }
 
-    internal class afrm2ZX1 : Form
+    internal class SmallToothDifferenceForm : Form
     {
-        internal lessT2 lessT2;
+        internal SmallToothDifferencePair Pair;
         internal TextBox txtM, txtZ1, txtDZ;
         internal ComboBox cmbHa;
         internal Label lblResult;
         internal Button btnCal, btnOK, btnCancel;
         static readonly double A = 20 * Math.PI / 180;
 
-        internal afrm2ZX1(double m, double z1)
+        internal SmallToothDifferenceForm(double m, double z1)
         {
             InitializeComponent();
             txtM.Text = m.ToString();
@@ -41,7 +41,7 @@ namespace Interop.Office.Core
         }
 
         // 小齿轮从不根切的最小变位起, 逐步增大 x2 − x1, 取第一组满足条件的变位
-        internal static lessT2 Search(double m, double z1, double z2, double ha)
+        internal static SmallToothDifferencePair Search(double m, double z1, double z2, double ha)
         {
             double x0 = Math.Max(0, ha * (17 - z1) / 17);
             if (z2 > z1)
@@ -51,29 +51,29 @@ namespace Interop.Office.Core
                         double x1 = Math.Round(x0 + i * 0.05, 2), x2 = Math.Round(x1 + j * 0.01, 2);
                         double[] r = Check(m, z1, z2, ha, x1, x2);
                         if (r != null && r[0] >= 0 && r[1] >= 1)
-                            return new lessT2 { z1 = z1, Z2 = z2, m = m, X1 = x1, X2 = x2, Aw = r[3], Ha = ha };
+                            return new SmallToothDifferencePair { z1 = z1, z2 = z2, m = m, X1 = x1, X2 = x2, Aw = r[3], Ha = ha };
                     }
             return null;
         }
 
         private void btnCal_Click(object sender, EventArgs e)
         {
-            lessT2 = null;
+            Pair = null;
             lblResult.Text = "";
             if (!double.TryParse(txtM.Text, out double m) || !double.TryParse(txtZ1.Text, out double z1) || !double.TryParse(txtDZ.Text, out double dz)
                 || !double.TryParse(cmbHa.Text, out double ha) || m <= 0 || z1 < 3)
             { StringOperate.Alert("请输入正确的模数、齿数、齿数差和齿顶高系数"); return; }
-            lessT2 = Search(m, z1, z1 + dz, ha);
-            if (lessT2 == null) { StringOperate.Alert("齿数差太小，找不到满足 Gs≥0 且 ε≥1 的变位系数"); return; }
-            double[] r = Check(m, z1, lessT2.Z2, ha, lessT2.X1, lessT2.X2);
+            Pair = Search(m, z1, z1 + dz, ha);
+            if (Pair == null) { StringOperate.Alert("齿数差太小，找不到满足 Gs≥0 且 ε≥1 的变位系数"); return; }
+            double[] r = Check(m, z1, Pair.z2, ha, Pair.X1, Pair.X2);
             lblResult.Text = string.Format("z2 = {0}\nx1 = {1}   x2 = {2}\nα' = {3:0.000}°\na' = {4:0.0000} mm\nGs = {5:0.0000}\nε = {6:0.000}",
-                lessT2.Z2, lessT2.X1, lessT2.X2, r[2] * 180 / Math.PI, r[3], r[0], r[1]);
+                Pair.z2, Pair.X1, Pair.X2, r[2] * 180 / Math.PI, r[3], r[0], r[1]);
         }
 
         private void btnOK_Click(object sender, EventArgs e)
         {
             btnCal_Click(sender, e);
-            if (lessT2 != null) DialogResult = DialogResult.OK;
+            if (Pair != null) DialogResult = DialogResult.OK;
         }
 
         private void InitializeComponent()

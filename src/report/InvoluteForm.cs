@@ -5,12 +5,12 @@ using Interop.Office.Core;
 
 namespace GearDesign.report
 {
-    internal class afrminv : Form
+    internal class InvoluteForm : Form
     {
         internal TextBox txtAngle, txtInv;
         internal Button btnInv, btnAngle;
 
-        internal afrminv() { InitializeComponent(); }
+        internal InvoluteForm() { InitializeComponent(); }
 
         private void btnInv_Click(object sender, EventArgs e)
         {

@@ -1,8 +1,8 @@
 // 齿廓与螺旋线计值范围 Lα、Lβ (mm), 由最后计算公差的齿轮给出
 namespace Interop.Office.Core
 {
-    internal static class Z_chilun
+    internal static class EvaluationRanges
     {
-        internal static double lma, lmbb;
+        internal static double Profile, Helix;
     }
 }

@@ -7,7 +7,7 @@ using GearDesign.cal;
 
 namespace Interop.Office.Core
 {
-    internal class afrmIso : Form
+    internal class StrengthForm : Form
     {
         internal Transmission Trans;
         internal string[][] Mats;
@@ -20,16 +20,16 @@ namespace Interop.Office.Core
         static readonly double[] ConsC = { 0.6, 1.8, 6.7 };
         bool loading = true;
 
-        internal afrmIso(Transmission trans)
+        internal StrengthForm(Transmission trans)
         {
             Trans = trans;
             InitializeComponent();
             Mats = File.ReadAllLines(Path.Combine(AllData.StartUpPath, "gear", "Material.csv")).Skip(1)
                 .Where(s => s.Trim() != "").Select(s => s.Split(',')).ToArray();
             foreach (var c in new[] { cmbMat1, cmbMat2 }) c.Items.AddRange(Mats.Select(r => (object)r[0]).ToArray());
-            if (aDeFine.gMat1.Hlimt == 0) { aDeFine.gMat1.Row = 2; aDeFine.gMat2.Row = 1; }
-            cmbMat1.SelectedIndex = Math.Min(aDeFine.gMat1.Row, Mats.Length - 1);
-            cmbMat2.SelectedIndex = Math.Min(aDeFine.gMat2.Row, Mats.Length - 1);
+            if (GearDefinition.gMat1.Hlimt == 0) { GearDefinition.gMat1.Row = 2; GearDefinition.gMat2.Row = 1; }
+            cmbMat1.SelectedIndex = Math.Min(GearDefinition.gMat1.Row, Mats.Length - 1);
+            cmbMat2.SelectedIndex = Math.Min(GearDefinition.gMat2.Row, Mats.Length - 1);
             cmbKaFlag.SelectedIndex = Math.Max(0, Math.Min(2, (int)Trans.KaFlag));
             cmbKaValue.SelectedIndex = Math.Max(0, Math.Min(2, (int)Trans.KaValue));
             cmbCons.SelectedIndex = Math.Max(0, Math.Min(2, (int)Trans.Cons));
@@ -51,11 +51,11 @@ namespace Interop.Office.Core
             YFaT = { 2.97, 2.80, 2.62, 2.52, 2.40, 2.32, 2.28, 2.22, 2.18, 2.12, 2.06 },
             YSaT = { 1.52, 1.55, 1.59, 1.625, 1.67, 1.70, 1.73, 1.77, 1.79, 1.865, 1.97 };
 
-        // 输入写回 Trans 与 aDeFine.gMat1/2, 然后计算
+        // 输入写回 Trans 与 GearDefinition.gMat1/2, 然后计算
         internal void Calc(object sender, EventArgs e)
         {
             if (loading) return;
-            Material[] mat = { aDeFine.gMat1, aDeFine.gMat2 };
+            Material[] mat = { GearDefinition.gMat1, GearDefinition.gMat2 };
             ComboBox[] cm = { cmbMat1, cmbMat2 };
             Label[] ll = { lblLim1, lblLim2 };
             for (int k = 0; k < 2; k++)
