@@ -11,7 +11,7 @@ namespace Interop.Office.Core
         /// <summary>
         /// 窗口关闭时的函数
         /// </summary>
-        private void frmExpert_1_FormClosing(Object sender, FormClosingEventArgs e)
+        private void GearExpertForm_FormClosing(Object sender, FormClosingEventArgs e)
         {
             
         }

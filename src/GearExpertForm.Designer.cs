@@ -74,13 +74,13 @@ namespace Interop.Office.Core
   {
    Trans.CalT();
    Trans.CalX(false);
-   updata1();
+   UpdateGeometry();
    if(btnGear2.FlatStyle == FlatStyle.Popup)
-    Updata2(Trans.G2);
+    UpdateDimensions(Trans.G2);
    else
-    Updata2(Trans.G1);
+    UpdateDimensions(Trans.G1);
    tabTolerances_Click(null, null);
-   updata4();
+   UpdateLoads();
   }
 
   private void InitializeComponent()
@@ -254,7 +254,7 @@ namespace Interop.Office.Core
    AutoScaleMode = AutoScaleMode.Font; ClientSize = new Size(860, 560); StartPosition = FormStartPosition.CenterScreen;
    Text = "渐开线圆柱齿轮设计";
    Controls.Add(tabGear); Controls.Add(pnlTop); Controls.Add(menuStrip1); MainMenuStrip = menuStrip1;
-   Load += frmExpert_Load; FormClosing += frmExpert_1_FormClosing;
+   Load += GearExpertForm_Load; FormClosing += GearExpertForm_FormClosing;
    ResumeLayout(false); PerformLayout();
   }
 

@@ -529,8 +529,8 @@ namespace Interop.Office.Core
                 picExternalM.Visible = false;
                 picInteralM.Visible = true;
 
-                // Updata2 reads btnGear2.FlatStyle, so the styles must be set before this call.
-                Updata2(Trans.G1);
+                // UpdateDimensions reads btnGear2.FlatStyle, so the styles must be set before this call.
+                UpdateDimensions(Trans.G1);
             }
         }
         /// <summary>
@@ -562,7 +562,7 @@ namespace Interop.Office.Core
                     picExternalM.Visible = false;
                     picInteralM.Visible = true;
                 }
-                Updata2(Trans.G2);
+                UpdateDimensions(Trans.G2);
             }
         }
         /// <summary>
@@ -586,7 +586,7 @@ namespace Interop.Office.Core
         {
             try
             {
-                // Updata2 writes txtDm while it is read-only, so this guard keeps a display
+                // UpdateDimensions writes txtDm while it is read-only, so this guard keeps a display
                 // refresh from being pushed back into the gears. Each keystroke is parsed, so an
                 // empty or partial entry raises an alert and keeps the previous Dm.
                 if (txtDm.ReadOnly == false)
@@ -605,7 +605,7 @@ namespace Interop.Office.Core
         /// 更新齿轮图
         /// </summary>
         /// <param name="g"></param>
-        private void Updata2(Gear g)
+        private void UpdateDimensions(Gear g)
         {
             // Shows the length and the tooth span together, e.g. W 23.1234 with k 3 shows
             // "23.1234/3".
@@ -657,7 +657,7 @@ namespace Interop.Office.Core
         /// <summary>
         /// 更新图形和表格
         /// </summary>
-        private void updata1 ()
+        private void UpdateGeometry ()
         {
             try
             {

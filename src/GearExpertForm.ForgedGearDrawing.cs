@@ -8,30 +8,30 @@ namespace Interop.Office.Core
 {
     partial class GearExpertForm : Form
     {
-        private void tuzhizhi(Gear G)
+        private void DrawForgedGear(Gear G)
         {
             // "0" means no error, and any other value is shown to the user and aborts the drawing.
             // "1" is the generic empty-or-zero input message.
             strError = "0";
-            if (aa == "") strError = "1"; else if (cc == "") strError = "1";
+            if (boreText == "") strError = "1"; else if (chamferText == "") strError = "1";
             if (strError != "0") { StringOperate.Alert(strError); return; }
-            // aa is the bore and cc is the chamfer, both in millimetres. They are converted only
+            // The bore and the chamfer are given as text in millimetres. They are converted only
             // after both are checked as non-empty.
-            dm11 = Convert.ToDouble(aa); dj1 = Convert.ToDouble(cc);
-            if (dm11 == 0) strError = "1"; else if (dj1 == 0) strError = "1";
-            else if (dm11 < 6) strError = "孔径应大于6"; else if (dm11 > 500) strError = "孔径应小于等于500"; else if (G.Da > 0.5) strError = "锻造齿轮外径应小于500";
+            bore = Convert.ToDouble(boreText); chamfer = Convert.ToDouble(chamferText);
+            if (bore == 0) strError = "1"; else if (chamfer == 0) strError = "1";
+            else if (bore < 6) strError = "孔径应大于6"; else if (bore > 500) strError = "孔径应小于等于500"; else if (G.Da > 0.5) strError = "锻造齿轮外径应小于500";
             if (strError != "0") { StringOperate.Alert(strError); return; }
             // The key row is the smallest table entry whose nominal diameter is at least the bore.
             // For example, with a 42 mm bore, rows at 38 and 44 return the 44 row, which gives the
-            // key width b1 and hub depth t21. The bore value is concatenated into the SQL as a
+            // key width and hub depth. The bore value is concatenated into the SQL as a
             // number, so it must already have parsed as a double.
-            string AAAAAA = "select * from [Tolerance_平键] where [公称直径] >=" + dm11 + " order by [公称直径] ASC limit 1";
+            string AAAAAA = "select * from [Tolerance_平键] where [公称直径] >=" + bore + " order by [公称直径] ASC limit 1";
             DataTable dtblConsType = Database.DBTable(AAAAAA);
-            b1 = Convert.ToDouble(dtblConsType.Rows[0]["基本尺寸"]);
-            t21 = Convert.ToDouble(dtblConsType.Rows[0]["毂尺寸"]);
+            keyWidth = Convert.ToDouble(dtblConsType.Rows[0]["基本尺寸"]);
+            keyDepth = Convert.ToDouble(dtblConsType.Rows[0]["毂尺寸"]);
             // The API works in metres, so every millimetre input is divided by 1000. For example,
             // a 2 mm chamfer becomes t = 0.002.
-            double t = dj1 / 1000, ddm11 = dm11 / 1000, t21m = t21 / 1000, b1m = b1 / 1000;
+            double t = chamfer / 1000, ddm11 = bore / 1000, t21m = keyDepth / 1000, b1m = keyWidth / 1000;
             double B = G.Width;
             // The hub diameter is 1.6 × bore. For example, a 40 mm bore gives mkj = 0.064 m.
             double mkj = 1.6 * ddm11;//模孔径
@@ -59,7 +59,7 @@ namespace Interop.Office.Core
             if (mkcc < B + t * 2 + 0.002) mkcc = B;
             // With user-set values, the hole diameter and the hub length (B plus front and back
             // shaft lengths) replace the computed defaults.
-            if (zzd == true) { mkrj = kongjing; mkcc = B + zhengzhou + fanzhou;
+            if (customStructure == true) { mkrj = kongjing; mkcc = B + zhengzhou + fanzhou;
                 // Each shaft extension must exceed the chamfer by at least 1 mm, so the chamfer
                 // line does not reach the gear face.
                 if (zhengzhou < t + 0.001) strError = "倒角过大，减小倒角或增大正面轴长";
@@ -270,7 +270,7 @@ namespace Interop.Office.Core
             cw = swDrawing.SetCurrentLayer(PresentLayer);//选择图层 
             // Without user shaft lengths, the hub ends are at ±mkcc/2. With them, the hub ends are
             // at B/2 plus the front or back shaft length.
-            if (zzd == false)
+            if (customStructure == false)
             {
                 // The bore chamfer is a 45° line of length t at each hub end.
                 dawang.CreateLine2(cszz - mkcc / 2 + t, cszy + ddm11 / 2, 0, cszz - mkcc / 2, cszy + ddm11 / 2 + t, 0);
@@ -411,7 +411,7 @@ namespace Interop.Office.Core
             cw = swDrawing.SetCurrentLayer(PresentLayer);//选择图层 
             // The lower half mirrors the upper half with negated y offsets, in the same order, so
             // segment numbers match the hatch lists below.
-            if (zzd == false)
+            if (customStructure == false)
             {
                 dawang.CreateLine2(cszz - mkcc / 2 + t, cszy - ddm11 / 2, 0, cszz - mkcc / 2, cszy - ddm11 / 2 - t, 0);
                 dawang.CreateLine2(cszz - mkcc / 2, cszy - ddm11 / 2 - t, 0, cszz - mkcc / 2, cszy - mkj / 2 + t, 0);
@@ -594,7 +594,7 @@ namespace Interop.Office.Core
             dawang.ClearSelection2(true);
             // The vertical hub-end and chamfer lines span the full bore height. With user shaft
             // lengths the hub ends are at B/2 plus the front or back shaft length.
-            double hubL = zzd ? cszz - B / 2 - zhengzhou : cszz - mkcc / 2, hubR = zzd ? cszz + B / 2 + fanzhou : cszz + mkcc / 2;
+            double hubL = customStructure ? cszz - B / 2 - zhengzhou : cszz - mkcc / 2, hubR = customStructure ? cszz + B / 2 + fanzhou : cszz + mkcc / 2;
             dawang.CreateLine2(hubL, cszy + ddm11 / 2 + t, 0, hubL, cszy - ddm11 / 2 - t, 0);
             dawang.CreateLine2(hubL + t, cszy + ddm11 / 2, 0, hubL + t, cszy - ddm11 / 2, 0);
             dawang.CreateLine2(hubR, cszy + ddm11 / 2 + t, 0, hubR, cszy - ddm11 / 2 - t, 0);
@@ -755,7 +755,7 @@ namespace Interop.Office.Core
                 dawang.EditDelete();
             }
             dawang.ClearSelection2(true);
-            // The keyway is b1 wide and reaches bore radius plus hub depth t21 from the center.
+            // The keyway is keyWidth wide and reaches bore radius plus hub depth keyDepth from the center.
             dawang.CreateLine2(srqcc - b1m / 2, srqcfy + ddm11 / 2 + t21m, 0, srqcc + b1m / 2, srqcfy + ddm11 / 2 + t21m, 0);
             dawang.CreateLine2(srqcc + b1m / 2, srqcfy, 0, srqcc + b1m / 2, srqcfy + ddm11 / 2 + t21m, 0);
             dawang.CreateLine2(srqcc - b1m / 2, srqcfy, 0, srqcc - b1m / 2, srqcfy + ddm11 / 2 + t21m, 0);
@@ -798,7 +798,7 @@ namespace Interop.Office.Core
             {
                 dawang.Extension.SelectByID2("Arc19", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
                 dawang.Extension.SelectByID2("Line7", "SKETCHSEGMENT", 0, 0, 0, true, 0, null, 0);
-                if (zzd == false)
+                if (customStructure == false)
                 {
                     // Six holes are placed 60° apart starting at 3π/2 rad. With user settings,
                     // geshu holes are evenly spaced.
@@ -982,7 +982,7 @@ namespace Interop.Office.Core
 
             swDrawing.ActivateSheet("图纸1");
             //标题栏
-            biaoge(G, sztbyz, sz33yz, gczy, sz38yz, cszx);
+            WriteDataTable(G, sztbyz, sz33yz, gczy, sz38yz, cszx);
 
             dawang.ClearSelection2(true);//清除当前的所有选择
             dawang.WindowRedraw();

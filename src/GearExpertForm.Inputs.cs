@@ -290,7 +290,7 @@ namespace Interop.Office.Core
 
 		}
 
-		private void updata4()
+		private void UpdateLoads()
 		{
 			// CalLoad must run before the load outputs are read back.
 			Trans.CalLoad();
@@ -421,11 +421,11 @@ namespace Interop.Office.Core
 			try
 			{
 				// Only a real change triggers the recalculation. Writing the same value back from
-				// updata4 does not trigger it again.
+				// UpdateLoads does not trigger it again.
 				if (Convert.ToDouble(txtP1.Text) != Trans.P1)
 				{
 					Trans.P1 = Convert.ToDouble(txtP1.Text);
-					updata4();
+					UpdateLoads();
 				}
 			}
 			catch (Exception ex)
@@ -442,7 +442,7 @@ namespace Interop.Office.Core
 				if (Convert.ToDouble(txtE.Text) != Trans.E)
 				{
 					Trans.E = Convert.ToSingle(txtE.Text);
-					updata4();
+					UpdateLoads();
 				}
 			}
 			catch (Exception ex)
@@ -459,7 +459,7 @@ namespace Interop.Office.Core
 				if (Convert.ToDouble(txtN1.Text) != Trans.N1)
 				{
 					Trans.N1 = Convert.ToDouble(txtN1.Text);
-					updata4();
+					UpdateLoads();
 				}
 			}
 			catch (Exception ex)
@@ -476,7 +476,7 @@ namespace Interop.Office.Core
 				if (Convert.ToDouble(txtMk1.Text) != Trans.Mk1)
 				{
 					Trans.Mk1 = Convert.ToDouble(txtMk1.Text);
-					updata4();
+					UpdateLoads();
 				}
 			}
 			catch (Exception ex)
@@ -502,13 +502,13 @@ namespace Interop.Office.Core
 			//计算参数
 			Trans.CalT();
 			Trans.CalX(false);
-			updata1();	//发生变化
+			UpdateGeometry();	//发生变化
 			// The Popup style marks which gear's detail page is active.
 			if (btnGear2.FlatStyle == FlatStyle.Popup)
-				Updata2(Trans.G2);
-			else Updata2(Trans.G1);
+				UpdateDimensions(Trans.G2);
+			else UpdateDimensions(Trans.G1);
 			tabTolerances_Click(null, null);
-			updata4();
+			UpdateLoads();
 
 		}
 
@@ -525,10 +525,10 @@ namespace Interop.Office.Core
 			btnCalculate_Click(null, null);
 
 			swApp = ConnectSW.iSwApp;
-			// Without a SolidWorks connection, or when JKX rejects the gear, nothing is generated
+			// Without a SolidWorks connection, or when ModelGear rejects the gear, nothing is generated
 			// and no message is shown.
 			if (swApp == null) return;
-			bool f = JKX(Trans.G1);
+			bool f = ModelGear(Trans.G1);
 			if (!f) return;
 			button1.Enabled = true;
 			var name = "\\" + _GearTitle + ".sldprt";
@@ -544,7 +544,7 @@ namespace Interop.Office.Core
 			btnCalculate_Click(null, null);
 			swApp = ConnectSW.iSwApp;
 			if (swApp == null) return;
-			bool s = JKX(Trans.G2);
+			bool s = ModelGear(Trans.G2);
 			if (!s) return;
 			// button2 is enabled only for an external pair.
 			if (RadioInternal.Checked == false)

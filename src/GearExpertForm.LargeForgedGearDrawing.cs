@@ -10,22 +10,22 @@ namespace Interop.Office.Core {
 	/// error" and "1" for a generic failure. Any other value is a message that is shown to the
 	/// user. Sizes are entered in millimetres and drawn in metres.
 	/// </summary>
-	private void da500(Gear G) {
+	private void DrawLargeForgedGear(Gear G) {
             // Reset on each call, so a message left over from an earlier call can never block this
             // one.
             strError = "0";
-            if (aa == "") strError = "1";
-            else if (cc == "") strError = "1";
-            // aa is the bore diameter and cc is the chamfer, both as text in millimetres. An empty
+            if (boreText == "") strError = "1";
+            else if (chamferText == "") strError = "1";
+            // The bore diameter and the chamfer are given as text in millimetres. An empty
             // one counts as zero.
-            dm11 = aa == "" ? 0 : Convert.ToDouble(aa);
-            dj1 = cc == "" ? 0 : Convert.ToDouble(cc);
+            bore = boreText == "" ? 0 : Convert.ToDouble(boreText);
+            chamfer = chamferText == "" ? 0 : Convert.ToDouble(chamferText);
             // A zero bore or zero chamfer is rejected here. Later steps divide by the bore and
             // place geometry offset by the chamfer.
-            if (dm11 == 0) strError = "1";
-            else if (dj1 == 0) strError = "1";
-            else if (dm11 < 6) strError = "孔径应大于6";
-            else if (dm11 > 500) strError = "孔径应小于等于500";
+            if (bore == 0) strError = "1";
+            else if (chamfer == 0) strError = "1";
+            else if (bore < 6) strError = "孔径应大于6";
+            else if (bore > 500) strError = "孔径应小于等于500";
             else if (G.Da > 0.5) strError = "锻造齿轮外径应小于500";
             if (strError != "0")
             {
@@ -35,23 +35,23 @@ namespace Interop.Office.Core {
                 // Picks the smallest key row whose nominal diameter is at least the bore. For
                 // example, a 23 mm bore takes the row for the next listed diameter at or above 23.
                 // The bore is concatenated into the query as a number.
-                string sql = "select * from [Tolerance_平键] where [公称直径] >=" + dm11 + " order by [公称直径] ASC limit 1";
+                string sql = "select * from [Tolerance_平键] where [公称直径] >=" + bore + " order by [公称直径] ASC limit 1";
                 // The code reads Rows[0] directly; bores above 500, the table's last row, are
                 // rejected above.
                 System.Data.DataTable dt1 = Database.DBTable(sql);
                 // Key width b, used as the slot width in the front view.
-                b1 = Convert.ToDouble(dt1.Rows[0]["基本尺寸"]);
+                keyWidth = Convert.ToDouble(dt1.Rows[0]["基本尺寸"]);
                 // Hub keyway depth t2. The slot top is drawn at bore radius + t2.
-                t21 = Convert.ToDouble(dt1.Rows[0]["毂尺寸"]);
+                keyDepth = Convert.ToDouble(dt1.Rows[0]["毂尺寸"]);
                 // Every millimetre value is divided by 1000, because the sketch works in metres.
                 // Despite the "Radius" names, RadiusK1 is the full bore diameter; the drawing
                 // halves it wherever a radius is needed. DaufS, the hub diameter, is 1.6 × bore.
                 // For a 40 mm bore that gives 0.064 m. KuanduK, the web thickness, is 0.3 × face
                 // width.
-                double RadiusS = dj1 / 1000,
-                       RadiusK1 = dm11 / 1000,
-                       RadiusK2 = t21 / 1000,
-                       RadiusK = b1 / 1000,
+                double RadiusS = chamfer / 1000,
+                       RadiusK1 = bore / 1000,
+                       RadiusK2 = keyDepth / 1000,
+                       RadiusK = keyWidth / 1000,
                        KuanduQ = G.Width,
                        DaufS = 1.6 * RadiusK1,
                        KuanduK = 0.3 * KuanduQ,
@@ -72,11 +72,11 @@ namespace Interop.Office.Core {
                 // `DaoJiaoll == KuanduQ` test depends on this exact assignment, so an exact
                 // equality is intended.
                 if (DaoJiaoll < KuanduQ + RadiusS *2+0.002) DaoJiaoll = KuanduQ;
-                // zzd gives the gear shaft extensions on both sides. The hub length then becomes
+                // customStructure gives the gear shaft extensions on both sides. The hub length then becomes
                 // face width + front length + back length. Each extension must exceed the chamfer
                 // by 1 mm.
-                if (zzd) {
-                    // With zzd the web hole diameter comes from kongjing instead of the computed
+                if (customStructure) {
+                    // With customStructure the web hole diameter comes from kongjing instead of the computed
                     // quarter gap.
                     RuanYinCD = kongjing;
                     DaoJiaoll = KuanduQ + zhengzhou + fanzhou;
@@ -488,8 +488,8 @@ namespace Interop.Office.Core {
                     layerName = "图层1";
                     FormatLayer = swDraw.SetCurrentLayer(layerName);
                     // The upper hub runs from the bore chamfer to the hub outer diameter. Without
-                    // zzd its ends are at ±DaoJiaoll/2. With zzd they are at the shaft extensions.
-                    if (!zzd) {
+                    // customStructure its ends are at ±DaoJiaoll/2. With customStructure they are at the shaft extensions.
+                    if (!customStructure) {
                         modeldoc2.CreateLine2(LengthDa - DaoJiaoll / 2 + RadiusS, Length2 + RadiusK1 / 2, 0, LengthDa - DaoJiaoll / 2, Length2 + RadiusK1 / 2 + RadiusS, 0);
                         modeldoc2.CreateLine2(LengthDa - DaoJiaoll / 2, Length2 + RadiusK1 / 2 + RadiusS, 0, LengthDa - DaoJiaoll / 2, Length2 + DaufS / 2 - RadiusS, 0);
                         // When the hub is flush with the face, its corner is drawn square and one
@@ -614,7 +614,7 @@ namespace Interop.Office.Core {
                     FormatLayer = swDraw.SetCurrentLayer(layerName);
                     // Lower half, the mirror of the upper half about the axis. Its segments
                     // continue the numbering from Line27.
-                    if (!zzd) {
+                    if (!customStructure) {
                         modeldoc2.CreateLine2(LengthDa - DaoJiaoll / 2 + RadiusS, Length2 - RadiusK1 / 2, 0, LengthDa - DaoJiaoll / 2, Length2 - RadiusK1 / 2 - RadiusS, 0);
                         modeldoc2.CreateLine2(LengthDa - DaoJiaoll / 2, Length2 - RadiusK1 / 2 - RadiusS, 0, LengthDa - DaoJiaoll / 2, Length2 - DaufS / 2 + RadiusS, 0);
                         if (DaoJiaoll == KuanduQ) {
@@ -786,8 +786,8 @@ namespace Interop.Office.Core {
                     modeldoc2.ClearSelection2(true);
                     modeldoc2.CreateLine2(LengthDa + KuanduK / 2, Length2 + DaufQ / 2 - XianKuanW, 0, LengthDa + KuanduK / 2, Length2 + DaufS / 2 + XianKuanW, 0);
                     modeldoc2.ClearSelection2(true);
-                    // Hub ends: ±DaoJiaoll/2, or with zzd B/2 plus the front or back shaft length.
-                    double hubL = zzd ? LengthDa - KuanduQ / 2 - zhengzhou : LengthDa - DaoJiaoll / 2, hubR = zzd ? LengthDa + KuanduQ / 2 + fanzhou : LengthDa + DaoJiaoll / 2;
+                    // Hub ends: ±DaoJiaoll/2, or with customStructure B/2 plus the front or back shaft length.
+                    double hubL = customStructure ? LengthDa - KuanduQ / 2 - zhengzhou : LengthDa - DaoJiaoll / 2, hubR = customStructure ? LengthDa + KuanduQ / 2 + fanzhou : LengthDa + DaoJiaoll / 2;
                     modeldoc2.CreateLine2(hubL, Length2 + RadiusK1 / 2 + RadiusS, 0, hubL, Length2 - RadiusK1 / 2 - RadiusS, 0);
                     modeldoc2.CreateLine2(hubL + RadiusS, Length2 + RadiusK1 / 2, 0, hubL + RadiusS, Length2 - RadiusK1 / 2, 0);
                     modeldoc2.CreateLine2(hubR, Length2 + RadiusK1 / 2 + RadiusS, 0, hubR, Length2 - RadiusK1 / 2 - RadiusS, 0);
@@ -1000,11 +1000,11 @@ namespace Interop.Office.Core {
                     if (RuanYinCD == 0) { }//锻造齿轮
                     else {
                         // Arc20 is the web hole and Line7 is its centre line. They are patterned
-                        // around the axis from 270° (4.712 rad): 6 copies at 60° without zzd, or
-                        // geshu copies evenly spaced with zzd.
+                        // around the axis from 270° (4.712 rad): 6 copies at 60° without customStructure, or
+                        // geshu copies evenly spaced with customStructure.
                         modeldoc2.Extension.SelectByID2("Arc20", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
                         modeldoc2.Extension.SelectByID2("Line7", "SKETCHSEGMENT", 0, 0, 0, true, 0, null, 0);
-                        if (!zzd)
+                        if (!customStructure)
                         {
                             modeldoc2.CreateCircularSketchStepAndRepeat(RadiusZ / 2, 4.712388980385, 6, 1.047197551197, true, "");
                         }
@@ -1183,7 +1183,7 @@ namespace Interop.Office.Core {
                     }
                     swDraw.ActivateSheet("图纸1");
                     // Fills the gear data table with the sheet constants and the same view scale.
-                    biaoge(G, A9, A8, RuanYinAngle, A7, A6);
+                    WriteDataTable(G, A9, A8, RuanYinAngle, A7, A6);
                     modeldoc2.ClearSelection2(true);
                     modeldoc2.WindowRedraw();
                     // Restores the dimension value prompt that was turned off before dimensioning.

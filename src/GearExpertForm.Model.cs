@@ -10,7 +10,7 @@ namespace Interop.Office.Core
         /// <summary>
         /// 生成齿轮零件：以齿顶圆为坯，按齿廓点切出一个齿槽，再环形阵列 z 个
         /// </summary>
-        private bool JKX(Gear G)
+        private bool ModelGear(Gear G)
         {
             _GearTitle = StringOperate.Big5Convert("齿轮" + G.z + "×" + Trans.M);
             int titleId = 0;

@@ -10,7 +10,7 @@ namespace Interop.Office.Core
         /// diameters, and a profile view of the teeth, then dimensions, finish marks, a runout
         /// frame and the data table.
         /// </summary>
-        private void xcl(Gear G)
+        private void DrawPinion(Gear G)
         {
             double A = G.Width;
 
@@ -111,8 +111,8 @@ namespace Interop.Office.Core
             vDrawing.ActivateView(swView1.Name);
 
 
-            GearDefinition aa = new GearDefinition();
-            Double[,] P = aa.GetPoints(G, swApp.RevisionNumber());
+            GearDefinition profile = new GearDefinition();
+            Double[,] P = profile.GetPoints(G, swApp.RevisionNumber());
             // Row 100 of the point array carries the spline point count and a second value; rows 0
             // to J are profile points relative to the gear centre.
             int J = Convert.ToInt16(P[100, 0]);
@@ -316,7 +316,7 @@ namespace Interop.Office.Core
 
             vDrawing.ActivateSheet("图纸1");
             // The data table is placed using the sheet-specific positions and the same scale m.
-            biaoge(G, lb, lx, m, lq, Ls);
+            WriteDataTable(G, lb, lx, m, lq, Ls);
             swDoc.ClearSelection2(true);
 
             swDoc.WindowRedraw();

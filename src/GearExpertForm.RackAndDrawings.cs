@@ -196,50 +196,50 @@ namespace Interop.Office.Core
 
         private void button1_Click(object sender, EventArgs e)
         {
-            // Resets the results of any previous dialog. When the zdtt box is left unchecked these
-            // stay at zero and zzd stays false.
+            // Resets the results of any previous dialog. When the chkCustomStructure box is left unchecked these
+            // stay at zero and customStructure stays false.
             kongjing = 0;
             geshu = 0;
             zhengzhou = 0;
             fanzhou = 0;
             strError = "0";
-            zzd = false;
+            customStructure = false;
 
             btnCalculate_Click(null, null);
             swApp = ConnectSW.iSwApp;
             if (swApp == null) return;
 
-            // The same 0.2 threshold on Da picks da500 or tuzhizhi below, so the dialog and the
+            // The same 0.2 threshold on Da picks DrawLargeForgedGear or DrawForgedGear below, so the dialog and the
             // generator agree.
-            if (Trans.G1.Da > 0.2) d500 = true;
-            else d500 = false;
+            if (Trans.G1.Da > 0.2) largeGear = true;
+            else largeGear = false;
 
-            GearStructureForm forchzz = new GearStructureForm();
-            forchzz.d500 = d500;
-            forchzz._G = Trans.G1;
+            GearStructureForm structureForm = new GearStructureForm();
+            structureForm.largeGear = largeGear;
+            structureForm._G = Trans.G1;
 
-            forchzz._istz = true;
-            if (forchzz.ShowDialog() == DialogResult.OK)
+            structureForm._istz = true;
+            if (structureForm.ShowDialog() == DialogResult.OK)
             {
-                aa = forchzz.dmtt.Text;
-                cc = forchzz.djtt.Text;
-                jiegou = forchzz.jiegou;
-                if (forchzz.zdtt.Checked)
+                boreText = structureForm.txtBore.Text;
+                chamferText = structureForm.txtChamfer.Text;
+                jiegou = structureForm.jiegou;
+                if (structureForm.chkCustomStructure.Checked)
                 {
-                    zzd = true;
+                    customStructure = true;
                     // The dialog values are in millimetres. Dividing by 1000 gives metres, which
-                    // are the system units used by SetSystemValue2. The count in kgtt is not
+                    // are the system units used by SetSystemValue2. The count in txtHoleCount is not
                     // scaled.
-                    kongjing = Convert.ToDouble(forchzz.kjtt.Text) / 1000;
-                    geshu = Convert.ToDouble(forchzz.kgtt.Text);
-                    zhengzhou = Convert.ToDouble(forchzz.zztt.Text) / 1000;
-                    fanzhou = Convert.ToDouble(forchzz.fztt.Text) / 1000;
+                    kongjing = Convert.ToDouble(structureForm.txtHoleDiameter.Text) / 1000;
+                    geshu = Convert.ToDouble(structureForm.txtHoleCount.Text);
+                    zhengzhou = Convert.ToDouble(structureForm.txtFrontShaft.Text) / 1000;
+                    fanzhou = Convert.ToDouble(structureForm.txtBackShaft.Text) / 1000;
                 }
             }
             else
                 return;
 
-            _GearTitle = forchzz._GearTitle;
+            _GearTitle = structureForm._GearTitle;
             #region 生成零件名称
             bool titleRepetition = false;
             int titleId = 0;
@@ -258,17 +258,17 @@ namespace Interop.Office.Core
                 //模块调用开始
                 if (jiegou == "小齿轮")
                 {
-                    xcl(this.Trans.G1);
+                    DrawPinion(this.Trans.G1);
                 }
                 else if (jiegou == "整体")
                 {
-                    zt1(this.Trans.G1);
+                    DrawSolidGear(this.Trans.G1);
                 }
                 else if (jiegou == "锻造")
                 {
                     if (Trans.G1.Da > 0.2)
-                        da500(this.Trans.G1);
-                    else tuzhizhi(this.Trans.G1);
+                        DrawLargeForgedGear(this.Trans.G1);
+                    else DrawForgedGear(this.Trans.G1);
                 }
             }
             catch (Exception ex)
@@ -285,38 +285,38 @@ namespace Interop.Office.Core
             zhengzhou = 0;
             fanzhou = 0;
             strError = "0";
-            zzd = false;
+            customStructure = false;
 
             btnCalculate_Click(null, null);
             swApp = ConnectSW.iSwApp;
             if (swApp == null) return;
 
             // Same flow as button1_Click, but for the second gear of the pair.
-            if (Trans.G2.Da > 0.2) d500 = true;
-            else d500 = false;
+            if (Trans.G2.Da > 0.2) largeGear = true;
+            else largeGear = false;
 
-            GearStructureForm forchzz = new GearStructureForm();
-            forchzz.d500 = d500;
-            forchzz._G = Trans.G2;
-            forchzz._istz = true;
-            if (forchzz.ShowDialog() == DialogResult.OK)
+            GearStructureForm structureForm = new GearStructureForm();
+            structureForm.largeGear = largeGear;
+            structureForm._G = Trans.G2;
+            structureForm._istz = true;
+            if (structureForm.ShowDialog() == DialogResult.OK)
             {
-                aa = forchzz.dmtt.Text;
-                cc = forchzz.djtt.Text;
-                jiegou = forchzz.jiegou;
-                if (forchzz.zdtt.Checked)
+                boreText = structureForm.txtBore.Text;
+                chamferText = structureForm.txtChamfer.Text;
+                jiegou = structureForm.jiegou;
+                if (structureForm.chkCustomStructure.Checked)
                 {
-                    zzd = true;
-                    kongjing = Convert.ToDouble(forchzz.kjtt.Text) / 1000;
-                    geshu = Convert.ToDouble(forchzz.kgtt.Text);
-                    zhengzhou = Convert.ToDouble(forchzz.zztt.Text) / 1000;
-                    fanzhou = Convert.ToDouble(forchzz.fztt.Text) / 1000;
+                    customStructure = true;
+                    kongjing = Convert.ToDouble(structureForm.txtHoleDiameter.Text) / 1000;
+                    geshu = Convert.ToDouble(structureForm.txtHoleCount.Text);
+                    zhengzhou = Convert.ToDouble(structureForm.txtFrontShaft.Text) / 1000;
+                    fanzhou = Convert.ToDouble(structureForm.txtBackShaft.Text) / 1000;
                 }
             }
             else
                 return;
 
-            _GearTitle = forchzz._GearTitle;
+            _GearTitle = structureForm._GearTitle;
             #region 生成零件名称
             bool titleRepetition = false;
             int titleId = 0;
@@ -333,16 +333,16 @@ namespace Interop.Office.Core
             {
                 if (jiegou == "小齿轮")
                 {
-                    xcl(this.Trans.G2);
+                    DrawPinion(this.Trans.G2);
                 }
                 else if (jiegou == "整体")
                 {
-                    zt1(this.Trans.G2);
+                    DrawSolidGear(this.Trans.G2);
                 }
                 else if (jiegou == "锻造")
                 {
-                    if (Trans.G2.Da > 0.2) da500(this.Trans.G2);
-                    else tuzhizhi(this.Trans.G2);
+                    if (Trans.G2.Da > 0.2) DrawLargeForgedGear(this.Trans.G2);
+                    else DrawForgedGear(this.Trans.G2);
                 }
             }
             catch (Exception ex)
@@ -352,7 +352,7 @@ namespace Interop.Office.Core
             }
         }
 
-        private void biaoge(Gear G, double xx1, double yy1, double bl11, double qst1, double qst2)
+        private void WriteDataTable(Gear G, double xx1, double yy1, double scale, double qst1, double qst2)
         {
             SolidWorksMethod SwM = new SolidWorksMethod();
             IModelDoc2 swmd = (IModelDoc2)swApp.ActiveDoc;
@@ -433,9 +433,9 @@ namespace Interop.Office.Core
             swmd.ClearSelection2(true);
 
             // Inverts the sheet scale, so 0.5 is written as "1:2" and 0.25 as "1:4".
-            bl11 = 1 / bl11;
-            bl11 = Math.Round(bl11, 2);
-            SwM.SetAtrByModel("比例", "1:" + bl11.ToString(), swmd);
+            scale = 1 / scale;
+            scale = Math.Round(scale, 2);
+            SwM.SetAtrByModel("比例", "1:" + scale.ToString(), swmd);
 
             swmd.Extension.SelectByID2(StringOperate.CEN("图纸格式1"), "SHEET", 0, 0, 0, false, 0, null, 0);
             draw_doc.EditSheet();

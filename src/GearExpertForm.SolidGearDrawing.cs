@@ -12,26 +12,26 @@ namespace Interop.Office.Core
         /// the keyed gear on a new sheet of the chosen format. strError stays "0" while every check
         /// passes; any other value is shown to the user and nothing is drawn.
         /// </summary>
-        private void zt1(Gear G)
+        private void DrawSolidGear(Gear G)
         {
             // "0" means no error so far; "1" marks an empty or zero input and is shown as it
             // stands.
             strError = "0";
-            if (aa == "")
+            if (boreText == "")
                 strError = "1";
-            else if (cc == "")
+            else if (chamferText == "")
                 strError = "1";
-            dm11 = aa == "" ? 0 : Convert.ToDouble(aa);
-            dj1 = cc == "" ? 0 : Convert.ToDouble(cc);
+            bore = boreText == "" ? 0 : Convert.ToDouble(boreText);
+            chamfer = chamferText == "" ? 0 : Convert.ToDouble(chamferText);
             // The bore diameter must lie in (6, 500], in the same units as the inputs. The chamfer
             // only has to be non-zero.
-            if (dm11 == 0)
+            if (bore == 0)
                 strError = "1";
-            else if (dj1 == 0)
+            else if (chamfer == 0)
                 strError = "1";
-            else if (dm11 < 6)
+            else if (bore < 6)
                 strError = "孔径应大于6";
-            else if (dm11 > 500)
+            else if (bore > 500)
                 strError = "孔径应小于等于500,同时请检查齿数是否超标";
             if (strError != "0")
                 StringOperate.Alert(strError);
@@ -41,26 +41,26 @@ namespace Interop.Office.Core
                 // G.Df, G.Da and G.Dn are used without conversion.
                 double e, g, i, k, m, n, o;
                 //set to file a and find the diamensions from it
-                string str_select_1 = "select * from [Tolerance_平键] where [公称直径] >=" + dm11.ToString(CultureInfo.InvariantCulture) + " order by [公称直径] ASC limit 1";
+                string str_select_1 = "select * from [Tolerance_平键] where [公称直径] >=" + bore.ToString(CultureInfo.InvariantCulture) + " order by [公称直径] ASC limit 1";
                 // Uses the first keyway row whose nominal diameter is at least the bore, so a bore
                 // of 23 picks the row for the next listed size up. If no row is that large,
                 // Rows[0] throws.
                 System.Data.DataTable dt11 = Database.DBTable(str_select_1);
-                // b1 is the key width and t21 is the hub depth of the keyway; both are drawn after
+                // The key width and the hub depth of the keyway are both are drawn after
                 // conversion to metres as o and n.
-                b1 = Convert.ToDouble(dt11.Rows[0]["基本尺寸"]);
-                t21 = Convert.ToDouble(dt11.Rows[0]["毂尺寸"]);
+                keyWidth = Convert.ToDouble(dt11.Rows[0]["基本尺寸"]);
+                keyDepth = Convert.ToDouble(dt11.Rows[0]["毂尺寸"]);
 
                 //单倒角
-                k = dj1 / 1000d;
+                k = chamfer / 1000d;
                 // The chamfer lines would be zero length if k were 0, so k is kept at 0.1
                 // micrometre at least. Zero is already rejected above, but k is still guarded
                 // here.
                 if (k == 0) k = 0.0001;//修正不允许为零的情况
 
-                m = dm11 / 1000d;
-                n = t21 / 1000d;
-                o = b1 / 1000d;
+                m = bore / 1000d;
+                n = keyDepth / 1000d;
+                o = keyWidth / 1000d;
                 i = G.Width;
                 // e is the wall left between the root circle and the top of the keyway. For
                 // example, Df = 0.1, m = 0.03 and n = 0.0033 give e = 0.035 - 0.0033 = 0.0317.
@@ -255,7 +255,7 @@ namespace Interop.Office.Core
                     dd.ActivateView(vPortView_2.Name);
 
 
-                    GearDefinition GearDefinition = new GearDefinition();
+                    GearDefinition profile = new GearDefinition();
                     // temppoints holds the tooth-flank points relative to the gear centre. Row
                     // 100, column 0 holds the index of the last point, so at most 101 points are
                     // read.
@@ -515,7 +515,7 @@ namespace Interop.Office.Core
 
                     dd.ActivateSheet("图纸1");
                     // Fills in the data table at (v, w) using scale z and sizes x and y.
-                    biaoge(G, v, w, z, x, y);
+                    WriteDataTable(G, v, w, z, x, y);
                     Doc.ClearSelection2(true);
                     Doc.WindowRedraw();
                     swApp.SetUserPreferenceToggle((int)swUserPreferenceToggle_e.swInputDimValOnCreate, true);

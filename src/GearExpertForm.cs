@@ -26,12 +26,12 @@ namespace Interop.Office.Core
         private double zhengzhou;
         private double fanzhou;
         private string strError;
-        private double dm11;
-        private double dj1;
-        private double b1;
-        private double t21;
-        private string aa;
-        private string cc;
+        private double bore;
+        private double chamfer;
+        private double keyWidth;
+        private double keyDepth;
+        private string boreText;
+        private string chamferText;
 
         internal TabPage guide;
         internal TabPage tabGeomerty;
@@ -327,8 +327,8 @@ namespace Interop.Office.Core
 		private SldWorks swApp = null;
         private String jiegou = "小齿轮";
         internal GearStructureForm GearCalcInstance = null;
-        bool zzd = false;
-        internal bool d500 = false;
+        bool customStructure = false;
+        internal bool largeGear = false;
         private System.ComponentModel.IContainer components = null;
 
 		internal GearExpertForm()
@@ -350,7 +350,7 @@ namespace Interop.Office.Core
         /// <param name="sender"></param>
         /// <param name="e"></param>
         /// <remarks></remarks>
-        internal void frmExpert_Load(object sender, EventArgs e)
+        internal void GearExpertForm_Load(object sender, EventArgs e)
         {
             this.Icon = GearDesign.Properties.Resources.mdico;
             CheckEnvironment.CheckMethod checkABC = new CheckEnvironment.CheckMethod();
@@ -416,7 +416,7 @@ namespace Interop.Office.Core
                 txtE.Text = Trans.E.ToString();
                 // All boxes are filled before the radio buttons are set. The radio handlers write
                 // to Trans and may start a recalculation, which then reads the filled values.
-                frmGuide_Activated();
+                guide_Activated();
                 // A final calculation runs once all inputs are in place.
                 toolCalculate.PerformClick();
             }
@@ -434,7 +434,7 @@ namespace Interop.Office.Core
             {
                 // Switching back to the guide page brings the radio buttons in line with Trans
                 // again.
-                frmGuide_Activated();
+                guide_Activated();
             }
             if (tabGear.SelectedIndex == 2)
             {
@@ -442,11 +442,11 @@ namespace Interop.Office.Core
                 // data is shown and btnGear1 is clicked to match.
                 if (btnGear2.FlatStyle == FlatStyle.Popup)
                 {
-                    Updata2(Trans.G2);
+                    UpdateDimensions(Trans.G2);
                 }
                 else
                 {
-                    Updata2(Trans.G1);
+                    UpdateDimensions(Trans.G1);
                     btnGear1.PerformClick();
                 }
             }
@@ -454,7 +454,7 @@ namespace Interop.Office.Core
 
 
         // 从类中更新界面数据
-        internal void frmGuide_Activated()
+        internal void guide_Activated()
         {
             // 齿轮类型
             if (Trans.Type)
@@ -593,7 +593,7 @@ namespace Interop.Office.Core
                 return;
             }
             // The calculation mode is taken from the button's TabIndex, so the CalType buttons
-            // need tab indexes 1 to 3. These match the values frmGuide_Activated maps back to
+            // need tab indexes 1 to 3. These match the values guide_Activated maps back to
             // buttons, and changing the tab order changes the stored mode.
             Trans.CalType = Convert.ToByte(rdo.TabIndex);
             if (rdo.TabIndex == 1)
@@ -756,7 +756,7 @@ namespace Interop.Office.Core
                 gOpenDoc(ofdGear.FileName);
                 // Load reads the tooth counts from their boxes, then shows the opened design everywhere.
                 numZ1.Text = Trans.Z1.ToString(); numZ2.Text = Trans.Z2.ToString();
-                frmExpert_Load(null, null);
+                GearExpertForm_Load(null, null);
             }
         }
 

@@ -23,8 +23,8 @@ namespace GearDesign.Tests
         {
             var s = m as GearStructureForm;
             if (s == null) { m.Close(); return; }
-            (jiegou == "整体" ? s.rdoZt : jiegou == "锻造" ? s.rdoDz : s.rdoXcl).Checked = true;
-            s.dmtt.Text = bore;
+            (jiegou == "整体" ? s.rdoSolid : jiegou == "锻造" ? s.rdoForged : s.rdoPinion).Checked = true;
+            s.txtBore.Text = bore;
             more?.Invoke(s);
             s.btnOK.PerformClick();
         });
@@ -110,7 +110,7 @@ namespace GearDesign.Tests
 
         static double Len(SketchSegment x) => Math.Sqrt(Math.Pow(x.P[3] - x.P[0], 2) + Math.Pow(x.P[4] - x.P[1], 2));
 
-        // Forged gears (tuzhizhi below Da 200 mm, da500 above) with user shaft lengths 10 and 30 mm and no web holes.
+        // Forged gears (DrawForgedGear below Da 200 mm, DrawLargeForgedGear above) with user shaft lengths 10 and 30 mm and no web holes.
         [Theory]
         [InlineData(60)]
         [InlineData(120)]
@@ -134,7 +134,7 @@ namespace GearDesign.Tests
             Assert.Equal(c + 0.02 + 0.03, ends.Last().P[0], 9);
             Assert.Equal(ends.First().P[0] - 0.001, Math.Min(axis.P[0], axis.P[3]), 9);
             Assert.Equal(ends.Last().P[0] + 0.001, Math.Max(axis.P[0], axis.P[3]), 9);
-        }, "锻造", "20", s => { s.zdtt.Checked = true; s.kjtt.Text = "0"; s.zztt.Text = "10"; s.fztt.Text = "30"; });
+        }, "锻造", "20", s => { s.chkCustomStructure.Checked = true; s.txtHoleDiameter.Text = "0"; s.txtFrontShaft.Text = "10"; s.txtBackShaft.Text = "30"; });
     
         // Forged gears at m = 4: the recess under the root circle is 2.5 modules deep (10 mm), not the 8 mm minimum.
         [Theory]
