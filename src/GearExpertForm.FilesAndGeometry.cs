@@ -491,15 +491,15 @@ namespace Interop.Office.Core
                         }
                     }
 
-                    int aaa=0, bbb=0;
+                    int errors=0, warnings=0;
                     // swName is appended with no separator, so it must begin with a path
                     // separator. The title is read before CloseDoc because di is not used after
-                    // closing. The reopen loads the saved copy, not the original file. aaa and bbb
-                    // receive the error and warning codes, and OpenDoc6 overwrites them.
-                    di.SaveAs4(System.Windows .Forms .Application.StartupPath   + swName, 0, (int)swSaveAsOptions_e.swSaveAsOptions_Silent, ref aaa, ref bbb);
+                    // closing. The reopen loads the saved copy, not the original file. errors and
+                    // warnings receive the codes, and OpenDoc6 overwrites them.
+                    di.SaveAs4(System.Windows .Forms .Application.StartupPath   + swName, 0, (int)swSaveAsOptions_e.swSaveAsOptions_Silent, ref errors, ref warnings);
                     swApp.CloseDoc(di.GetTitle());
                     swApp.OpenDoc6(System.Windows.Forms.Application.StartupPath + swName , (int)swDocumentTypes_e.swDocPART, 
-                        (int)swOpenDocOptions_e.swOpenDocOptions_Silent  ,null, ref aaa, ref bbb);
+                        (int)swOpenDocOptions_e.swOpenDocOptions_Silent  ,null, ref errors, ref warnings);
                     GC.Collect();
                 }
             }
@@ -663,7 +663,7 @@ namespace Interop.Office.Core
             {
                 // One try covers all the fields, so the first failure leaves the remaining boxes
                 // unchanged.
-                txti.Text = Trans.i.ToString ();
+                cmbGearRatio.Text = Trans.i.ToString ();
                 numZ1.Text = Trans.Z1.ToString ();
                 numZ2.Text = Trans.Z2.ToString ();
                 cmbM.Text = Trans.M.ToString ();
@@ -677,14 +677,14 @@ namespace Interop.Office.Core
                 txtX1.Text = Trans.X1.ToString ();
                 txtX2.Text = Trans.X2.ToString ();
                 cmbAw.Text = Trans.Aw.ToString();
-                FaceDiameterText1.Text = Trans.Fd1.ToString();
-                FaceDiameterText2.Text = Trans.Fd2.ToString ();
+                txtFd1.Text = Trans.Fd1.ToString();
+                txtFd2.Text = Trans.Fd2.ToString ();
                 txtXa1.Text = Trans.Xa1.ToString ();
                 txtXa2.Text = Trans.Xa2.ToString ();
-                ToothFactorText1.Text = Convert.ToString(Math.Round(Trans.Xb1, 4));
-                ToothFactorText2.Text = Convert.ToString(Math.Round(Trans.Xb2, 4));
-                ToothAngleText1.Text = Convert.ToString(Math.Round(Trans.Xc1, 4));
-                ToothAngleText2.Text = Convert.ToString(Math.Round(Trans.Xc2, 4));
+                txtXb1.Text = Convert.ToString(Math.Round(Trans.Xb1, 4));
+                txtXb2.Text = Convert.ToString(Math.Round(Trans.Xb2, 4));
+                txtXc1.Text = Convert.ToString(Math.Round(Trans.Xc1, 4));
+                txtXc2.Text = Convert.ToString(Math.Round(Trans.Xc2, 4));
 
             }
             catch (Exception err)
@@ -697,13 +697,13 @@ namespace Interop.Office.Core
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void cmbGearRadio_SelectedIndexChanged(object sender, EventArgs e)
+        private void cmbGearRatio_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The text is compared with the stored value to avoid reparsing, but
             // CalculateParameter runs either way.
-            if (txti.Text != Trans.i.ToString())
+            if (cmbGearRatio.Text != Trans.i.ToString())
             {
-                Trans.i = Convert.ToDouble(txti.Text.Trim());
+                Trans.i = Convert.ToDouble(cmbGearRatio.Text.Trim());
             }
             CalculateParameter();
         }
@@ -712,22 +712,22 @@ namespace Interop.Office.Core
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void cmbGearRadio_KeyUp(object sender, KeyEventArgs e)
+        private void cmbGearRatio_KeyUp(object sender, KeyEventArgs e)
         {
             try
             {
                 // The KeyUp handlers only store the value. Recalculation happens in the matching
                 // selection or value-changed handler.
-                if (txti.Text != Trans.i.ToString())
+                if (cmbGearRatio.Text != Trans.i.ToString())
                 {
-                    Trans.i = Convert.ToDouble(txti.Text.Trim());
+                    Trans.i = Convert.ToDouble(cmbGearRatio.Text.Trim());
                 }
                  
             }
             catch (Exception err)
             {
                 StringOperate.Alert(err.Message);
-                txti.Text = Trans.i.ToString();
+                cmbGearRatio.Text = Trans.i.ToString();
                 return;
             }
         }

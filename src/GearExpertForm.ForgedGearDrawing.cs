@@ -25,8 +25,8 @@ namespace Interop.Office.Core
             // For example, with a 42 mm bore, rows at 38 and 44 return the 44 row, which gives the
             // key width and hub depth. The bore value is concatenated into the SQL as a
             // number, so it must already have parsed as a double.
-            string AAAAAA = "select * from [Tolerance_平键] where [公称直径] >=" + bore + " order by [公称直径] ASC limit 1";
-            DataTable dtblConsType = Database.DBTable(AAAAAA);
+            string keySql = "select * from [Tolerance_平键] where [公称直径] >=" + bore + " order by [公称直径] ASC limit 1";
+            DataTable dtblConsType = Database.DBTable(keySql);
             keyWidth = Convert.ToDouble(dtblConsType.Rows[0]["基本尺寸"]);
             keyDepth = Convert.ToDouble(dtblConsType.Rows[0]["毂尺寸"]);
             // The API works in metres, so every millimetre input is divided by 1000. For example,
@@ -625,11 +625,11 @@ namespace Interop.Office.Core
             View wyview = swDrawing.CreateViewport3(wyx, wyy, 0, 0);// 创建一个视图
             wyview.ScaleDecimal = gczy;//相对于视图的比例
             swDrawing.ActivateView(wyview.Name);//激活这个视图
-            GearDefinition woshishui = new GearDefinition();//调用公式计算类
+            GearDefinition profile = new GearDefinition();//调用公式计算类
             // Rows before 100 hold involute points. Row 100 holds the point count in column 0.
-            double[,] Qwang = woshishui.GetPoints(G, swApp.RevisionNumber());
-            int ii = Convert.ToInt16(Qwang[100, 0]); //计算公式中的渐开线点的个数
-            double ii1 = Qwang[100, 1];
+            double[,] points = profile.GetPoints(G, swApp.RevisionNumber());
+            int ii = Convert.ToInt16(points[100, 0]); //计算公式中的渐开线点的个数
+            double ii1 = points[100, 1];
             if (dawang == null) return;
             // The construction line on the vertical axis becomes Line1 in this view and is the
             // mirror line for the spline.
@@ -640,13 +640,13 @@ namespace Interop.Office.Core
             for (int i2 = 0; i2 <= ii; i2++)
             {
                 // The spline is built from the computed points, offset to the view center.
-                dawang.SketchSpline(ii - i2, srqcc + Qwang[i2, 0], srqcfy + Qwang[i2, 1], 0);
+                dawang.SketchSpline(ii - i2, srqcc + points[i2, 0], srqcfy + points[i2, 1], 0);
             }
             // This arc joins the flank bases across the tooth root.
-            dawang.CreateArcVB(srqcc, srqcfy, 0, srqcc + Qwang[0, 0], srqcfy + Qwang[0, 1], 0, srqcc - Qwang[0, 0], srqcfy + Qwang[0, 1], 0, 1);
-            SelectionMgr shafa = (SelectionMgr)dawang.SelectionManager;
+            dawang.CreateArcVB(srqcc, srqcfy, 0, srqcc + points[0, 0], srqcfy + points[0, 1], 0, srqcc - points[0, 0], srqcfy + points[0, 1], 0, 1);
+            SelectionMgr selectionMgr = (SelectionMgr)dawang.SelectionManager;
             dawang.Extension.SelectByID2("Spline1", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
-            SketchSpline sketchSpline = (SketchSpline)shafa.GetSelectedObject6(1, 0);
+            SketchSpline sketchSpline = (SketchSpline)selectionMgr.GetSelectedObject6(1, 0);
             sketchSpline.ShowSplineHandles = false;
             dawang.ClearSelection();
             dawang.Extension.SelectByID2("Spline1", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
@@ -659,15 +659,15 @@ namespace Interop.Office.Core
             dawang.Extension.SelectByID2("Spline2", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
             // Each flank is trimmed at the second-to-last point, so the part beyond the tip circle
             // is removed.
-            dawang.SketchManager.SketchTrim(0, srqcc - Qwang[ii - 1, 0], srqcfy + Qwang[ii - 1, 1], 0);
+            dawang.SketchManager.SketchTrim(0, srqcc - points[ii - 1, 0], srqcfy + points[ii - 1, 1], 0);
             dawang.SetPickMode();
             dawang.Extension.SelectByID2("Spline1", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
-            dawang.SketchManager.SketchTrim(0, srqcc + Qwang[ii - 1, 0], srqcfy + Qwang[ii - 1, 1], 0);
+            dawang.SketchManager.SketchTrim(0, srqcc + points[ii - 1, 0], srqcfy + points[ii - 1, 1], 0);
             dawang.Extension.SelectByID2("Spline1", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
-            sketchSpline = (SketchSpline)shafa.GetSelectedObject6(1, 0);
+            sketchSpline = (SketchSpline)selectionMgr.GetSelectedObject6(1, 0);
             sketchSpline.ShowSplineHandles = false;
             dawang.Extension.SelectByID2("Spline2", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
-            sketchSpline = (SketchSpline)shafa.GetSelectedObject6(1, 0);
+            sketchSpline = (SketchSpline)selectionMgr.GetSelectedObject6(1, 0);
             sketchSpline.ShowSplineHandles = false;
             dawang.Extension.SelectByID2("Spline2", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
             dawang.Extension.SelectByID2("Spline1", "SKETCHSEGMENT", 0, 0, 0, true, 0, null, 0);
@@ -816,15 +816,15 @@ namespace Interop.Office.Core
             swDrawing.ActivateView(mcview.Name);
             dawang.Extension.SelectByID2("Line37", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
             dawang.Extension.SelectByID2("Line52", "SKETCHSEGMENT", 0, 0, 0, true, 0, null, 0);
-            object AAA;
+            object dimensionObject;
             DisplayDimension BBB;
             Annotation noteMod;
             Dimension Ddiameter;
             // Each dimension is placed at sheet-size coordinates and given the diameter symbol
             // where needed.
-            AAA = dawang.AddDimension2(sz61yy, srxcfy, 0);//添加一条尺寸线
+            dimensionObject = dawang.AddDimension2(sz61yy, srxcfy, 0);//添加一条尺寸线
             dawang.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 1, false, 7, 7, "<MOD-DIAM>", "", true, "", "", false);
-            BBB = (DisplayDimension)AAA;//尺寸标注         
+            BBB = (DisplayDimension)dimensionObject;//尺寸标注         
             noteMod = (Annotation)BBB.GetAnnotation();
             checkAnnotation(noteMod, sz61yy, srxcfy, 0, bzpy);
             dawang.Extension.SelectByID2("D1@草图1@工程图3.SLDDRW", "DIMENSION", 0, 0, 0, false, 0, null, 0);
@@ -964,19 +964,19 @@ namespace Interop.Office.Core
             checkAnnotation(noteMod, sz61yz, 0, 0, bzpy);
             //孔
             dawang.Extension.SelectByID2("Line37", "SKETCHSEGMENT", sz62yz, sz66yz, 0, false, 0, null, 0);
-            Gtol aaa = (Gtol)dawang.InsertGtol();//放置形位公差
-            if (aaa != null)
+            Gtol runout = (Gtol)dawang.InsertGtol();//放置形位公差
+            if (runout != null)
             {
-                aaa.SetPosition(sz62yz, sz66yz, 0);
+                runout.SetPosition(sz62yz, sz66yz, 0);
                 // Circular runout is 0.01 relative to datum A on the bore.
-                aaa.SetFrameSymbols2(1, "<IGTOL-SRUN>", false, "", false, "", "", "", "");
-                aaa.SetFrameValues(1, "0.01", "", "A", "", "");
-                aaa.SetFrameSymbols2(2, "", false, "", false, "", "", "", "");
-                aaa.SetFrameValues(2, "", "", "", "", "");
-                aaa.SetPTZHeight("", false);
-                aaa.SetCompositeFrame(false);
-                aaa.SetBetweenTwoPoints(false, "", "");
-                noteMod = (Annotation)aaa.GetAnnotation();
+                runout.SetFrameSymbols2(1, "<IGTOL-SRUN>", false, "", false, "", "", "", "");
+                runout.SetFrameValues(1, "0.01", "", "A", "", "");
+                runout.SetFrameSymbols2(2, "", false, "", false, "", "", "", "");
+                runout.SetFrameValues(2, "", "", "", "", "");
+                runout.SetPTZHeight("", false);
+                runout.SetCompositeFrame(false);
+                runout.SetBetweenTwoPoints(false, "", "");
+                noteMod = (Annotation)runout.GetAnnotation();
                 checkAnnotation(noteMod, sz62yz, sz66yz, 0, bzpy, true);
             }
 

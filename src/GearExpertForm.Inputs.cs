@@ -25,13 +25,13 @@ namespace Interop.Office.Core
 			}
 		}
 
-		private void cmbHc_SelectedIndexChanged(object sender, System.EventArgs e)
+		private void cmbHa_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			cmbHc_KeyUp(null, null);
+			cmbHa_KeyUp(null, null);
 			CalculateParameter();
 		}
 
-		private void cmbHc_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
+		private void cmbHa_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
 			try
 			{
@@ -51,12 +51,12 @@ namespace Interop.Office.Core
 		{
 			try
 			{
-				Trans.C = Convert.ToDouble(cmbHc.Text);
+				Trans.C = Convert.ToDouble(cmbC.Text);
 			}
 			catch (Exception ex)
 			{
 				StringOperate.Alert(ex.Message);
-				cmbHc.Text = Convert.ToString(Trans.C);
+				cmbC.Text = Convert.ToString(Trans.C);
 			}
 
 		}
@@ -64,7 +64,7 @@ namespace Interop.Office.Core
 		private void cmbC_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 
-			Trans.C = Convert.ToDouble(cmbHc.Text);
+			Trans.C = Convert.ToDouble(cmbC.Text);
 			CalculateParameter();
 
 		}

@@ -827,11 +827,11 @@ namespace Interop.Office.Core {
                     view2.ScaleDecimal = RuanYinAngle;
                     swDraw.ActivateView(view2.Name);
                     double[,] returnResult ;
-                    GearDefinition vds = new GearDefinition();
+                    GearDefinition profile = new GearDefinition();
                      // GetPoints returns the tooth flank points. Row 100 holds the number of the
                      // last used row in column 0. Rows 0..count hold x,y offsets from the gear
                      // centre.
-                     returnResult = vds.GetPoints(G, swApp.RevisionNumber());
+                     returnResult = profile.GetPoints(G, swApp.RevisionNumber());
                     short returnA = Convert.ToInt16(returnResult[100, 0]);
                     double returnB = returnResult[100, 1];
                     // Checked after the document has already been used above.
@@ -1027,11 +1027,11 @@ namespace Interop.Office.Core {
                     // table.
                     modeldoc2.Extension.SelectByID2("Line53", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
                     modeldoc2.Extension.SelectByID2("Line70", "SKETCHSEGMENT", 0, 0, 0, true, 0, null, 0);
-                    object diao = modeldoc2.AddDimension2(LengthH, LengthC, 0);
+                    object dimensionObject = modeldoc2.AddDimension2(LengthH, LengthC, 0);
                     // Diameter prefix with tolerance display. Dimensions without "<MOD-DIAM>"
                     // below are linear.
                     modeldoc2.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 1, false, 7, 7, "<MOD-DIAM>", "", true, "", "", false);
-                    SolidWorks.Interop.sldworks.DisplayDimension displayDimension = (SolidWorks.Interop.sldworks.DisplayDimension)diao;
+                    SolidWorks.Interop.sldworks.DisplayDimension displayDimension = (SolidWorks.Interop.sldworks.DisplayDimension)dimensionObject;
                     SolidWorks.Interop.sldworks.Annotation annotation = displayDimension.GetAnnotation();
                     checkAnnotation(annotation, LengthH, LengthC, 0, LengthDn);
                     

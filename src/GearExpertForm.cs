@@ -48,7 +48,7 @@ namespace Interop.Office.Core
         internal NumericUpDown numZ2;
         internal PictureBox picExternal;
         internal PictureBox picInternal;
-        internal ComboBox txti;
+        internal ComboBox cmbGearRatio;
         internal Label Label98;
         internal PictureBox picAngel;
         internal Label Label13;
@@ -72,10 +72,10 @@ namespace Interop.Office.Core
         internal GroupBox GroupBox4;
         internal Button CalculateXButton;
         internal PictureBox picCorrection;
-        internal TextBox ToothAngleText2;
-        internal TextBox ToothAngleText1;
-        internal TextBox ToothFactorText2;
-        internal TextBox ToothFactorText1;
+        internal TextBox txtXc2;
+        internal TextBox txtXc1;
+        internal TextBox txtXb2;
+        internal TextBox txtXb1;
         internal TextBox txtXa2;
         internal TextBox txtXa1;
         internal TextBox txtX;
@@ -90,7 +90,7 @@ namespace Interop.Office.Core
         internal PictureBox picWidth;
         internal Label Label22;
         internal TextBox txtEa;
-        internal TextBox FaceDiameterText1;
+        internal TextBox txtFd1;
         internal TextBox txtB2;
         internal TextBox txtB1;
         internal Label Label21;
@@ -263,7 +263,7 @@ namespace Interop.Office.Core
         internal ComboBox cmbDir;
         internal ComboBox cmbM;
         internal ComboBox cmbHa;
-        internal ComboBox cmbHc;
+        internal ComboBox cmbC;
         internal Button btnOK2;
         internal GroupBox groupBox12;
         internal PictureBox ExternalPicture2;
@@ -310,7 +310,7 @@ namespace Interop.Office.Core
         internal RadioButton Radiostrength3;
         internal RadioButton Radiostrength2;
         internal RadioButton Radiostrength1;
-        internal TextBox FaceDiameterText2;
+        internal TextBox txtFd2;
         private ToolStripMenuItem 帮助视频ToolStripMenuItem;
 
         private DBMethod database = null;
@@ -393,12 +393,12 @@ namespace Interop.Office.Core
                     cmbDir.SelectedIndex = 1;
                 }
                 cmbM.Text = Trans.M.ToString();
-                // cmbHa shows Hc, the addendum coefficient, and cmbHc shows C, the clearance
-                // coefficient. The same pairing has to be used when reading the values back.
+                // cmbHa shows Hc, the addendum coefficient, and cmbC shows C, the clearance
+                // coefficient.
                 cmbHa.Text = Trans.Hc.ToString();
-                cmbHc.Text = Trans.C.ToString();
+                cmbC.Text = Trans.C.ToString();
                 cmbFillet.Text = Trans.Pfp.ToString();
-                txti.Text = Trans.i.ToString();
+                cmbGearRatio.Text = Trans.i.ToString();
                 txtX1.Text = Trans.X1.ToString();
                 txtX2.Text = Trans.X2.ToString();
                 txtB1.Text = Convert.ToString(Trans.B1);
