@@ -78,26 +78,26 @@ namespace Interop.Office.Core
             if (swModel == null) return;
 
             //- 计算齿条截面尺寸
-            double dunhou = this.Trans.G1.Width;
+            double faceWidth = this.Trans.G1.Width;
             // The rack length is pitch times teeth. For example, P = 6.2832 and z = 20 give
             // 125.66.
-            double wth = this.Trans.G1.P * this.Trans.G1.z;
+            double rackLength = this.Trans.G1.P * this.Trans.G1.z;
             double ha = this.Trans.G1.Ha;
             double hf = this.Trans.G1.Hf;
             double alf = this.Trans.G1.alf;
             // The sketch angle is the pressure angle plus 90°, both in radians.
             alf += Math.PI / 2;
             // The tooth thickness at the pitch line is half the pitch.
-            double top = this.Trans.G1.P / 2;
+            double toothThickness = this.Trans.G1.P / 2;
             Dimension swParam;
 
             swModel.SetTitle2(StringOperate.Big5Convert("齿条"
-                + wth.ToString() + "×" + this.cmbM.Text));
+                + rackLength.ToString() + "×" + this.cmbM.Text));
 
             swParam = (Dimension)swModel.Parameter("L@草图1");
-            swParam.SetSystemValue2(wth, (int)swInConfigurationOpts_e.swThisConfiguration);
+            swParam.SetSystemValue2(rackLength, (int)swInConfigurationOpts_e.swThisConfiguration);
             swParam = (Dimension)swModel.Parameter("B@拉伸1");
-            swParam.SetSystemValue2(dunhou, (int)swInConfigurationOpts_e.swThisConfiguration);
+            swParam.SetSystemValue2(faceWidth, (int)swInConfigurationOpts_e.swThisConfiguration);
             swParam = (Dimension)swModel.Parameter("ha@草图2");
             swParam.SetSystemValue2(ha, (int)swInConfigurationOpts_e.swThisConfiguration);
             swParam = (Dimension)swModel.Parameter("hf@草图2");
@@ -105,7 +105,7 @@ namespace Interop.Office.Core
             swParam = (Dimension)swModel.Parameter("alpha@草图2");
             swParam.SetSystemValue2(alf, (int)swInConfigurationOpts_e.swThisConfiguration);
             swParam = (Dimension)swModel.Parameter("S@草图2");
-            swParam.SetSystemValue2(top, (int)swInConfigurationOpts_e.swThisConfiguration);
+            swParam.SetSystemValue2(toothThickness, (int)swInConfigurationOpts_e.swThisConfiguration);
 
             if (this.Trans.G1.beta > 0)
             {
@@ -116,7 +116,7 @@ namespace Interop.Office.Core
 
                 ////-生成扫描特征
                 double depth = Math.Tan(this.Trans.G1.beta);
-                depth *= dunhou;
+                depth *= faceWidth;
                 int N = 0;
                 if (this.Trans.G1.bDirRight)
                 {
@@ -135,13 +135,13 @@ namespace Interop.Office.Core
                 swModel.InsertCurveFileBegin();
                 // Three points run from the top face (z = width) through the midpoint down to z =
                 // 0. This gives the guide curve "曲线1" that the sweep selects below.
-                swModel.InsertCurveFilePoint((Double)0, (Double)0, (Double)dunhou);
-                swModel.InsertCurveFilePoint((Double)depth / 2, (Double)0, (Double)dunhou / 2);
-                swModel.InsertCurveFilePoint(depth, 0, (Double)0);
+                swModel.InsertCurveFilePoint(0, 0, faceWidth);
+                swModel.InsertCurveFilePoint(depth / 2, 0, faceWidth / 2);
+                swModel.InsertCurveFilePoint(depth, 0, 0);
                 swModel.InsertCurveFileEnd();
                 swModel.ClearSelection2(true);
-                swModel.Extension.SelectByID2(StringOperate.CEN("曲线1"), "REFERENCECURVES", (Double)0, (Double)0, 0, false, 4, (System.Object)null, (int)0);
-                swModel.Extension.SelectByID2(StringOperate.CEN("草图2"), "SKETCH", (Double)0, (Double)0, 0, true, 1, (System.Object)null, (int)0);
+                swModel.Extension.SelectByID2(StringOperate.CEN("曲线1"), "REFERENCECURVES", 0, 0, 0, false, 4, null, 0);
+                swModel.Extension.SelectByID2(StringOperate.CEN("草图2"), "SKETCH", 0, 0, 0, true, 1, null, 0);
                 swModel.FeatureManager.InsertProtrusionSwept3(false, false, 0, false, false, 0, 0, false, 0, 0,
                     0, 0, true, true, true, 0, true);
 
@@ -157,10 +157,10 @@ namespace Interop.Office.Core
                 swModel.ViewZoomin();
 
                 swModel.ClearSelection2(true);
-                swModel.Extension.SelectByID2(StringOperate.CEN("扫描1"), "BODYFEATURE", (Double)0, (Double)0, 0, false, 4, (System.Object)null, (int)0);
+                swModel.Extension.SelectByID2(StringOperate.CEN("扫描1"), "BODYFEATURE", 0, 0, 0, false, 4, null, 0);
                 // Picks the edge at half the rack length. Its direction becomes the direction of
                 // the linear pattern that follows.
-                swModel.Extension.SelectByID2("", "EDGE", wth / 2, 0, 0, true, 1, null, 0);
+                swModel.Extension.SelectByID2("", "EDGE", rackLength / 2, 0, 0, true, 1, null, 0);
 
                 //阵列
                 swModel.FeatureManager.FeatureLinearPattern2(N, this.Trans.G1.P, 0, 0, true,
@@ -168,14 +168,14 @@ namespace Interop.Office.Core
             }
 
             swModel.ClearSelection();
-            swModel.Extension.SelectByID2(StringOperate.CEN("基准轴1"), "AXIS", 0, 0, 0, true, 0, null, (int)0);
+            swModel.Extension.SelectByID2(StringOperate.CEN("基准轴1"), "AXIS", 0, 0, 0, true, 0, null, 0);
             swModel.Extension.SelectByID2(StringOperate.CEN("拉伸2"), "BODYFEATURE", 0, 0, 0, true, 0, null, 0);
             swModel.ActivateSelectedFeature();
-            swModel.Extension.SelectByID2(StringOperate.CEN("基准轴1"), "AXIS", 0, 0, 0, false, 1, null, (int)0);
-            // top * 2 equals the pitch, so the count is the rack length over the pitch, which
+            swModel.Extension.SelectByID2(StringOperate.CEN("基准轴1"), "AXIS", 0, 0, 0, false, 1, null, 0);
+            // Twice the thickness is the pitch, so the count is the rack length over the pitch, which
             // comes back to z. Convert.ToInt32 rounds to the nearest integer, with halves going to
             // the even one.
-            swModel.FeatureManager.FeatureLinearPattern2(Convert.ToInt32(wth / (top * 2)), top * 2,
+            swModel.FeatureManager.FeatureLinearPattern2(Convert.ToInt32(rackLength / (toothThickness * 2)), toothThickness * 2,
                 0, 0, false, false, "NULL", "NULL", false);
 
             // Renames the pattern count dimension to "Z" when the pattern exists. Parameter
@@ -360,21 +360,20 @@ namespace Interop.Office.Core
             DrawingDoc draw_doc = (DrawingDoc)swmd;
 
             string[] strs = new string[13];
-            Gear gs = G;
-            string jdgs;
+            string accuracyGrade;
 
             // Writes the accuracy grade once when all three are equal, otherwise joins the three
             // grades.
             if (Trans.T1 == Trans.T2 && Trans.T1 == Trans.T3)
             {
-                jdgs = Trans.T1 + Trans.Dd + Trans.Du;
+                accuracyGrade = Trans.T1 + Trans.Dd + Trans.Du;
             }
             else
             {
-                jdgs = (Trans.T1 + Trans.T2 + Trans.T3) + Trans.Dd + Trans.Du;
+                accuracyGrade = (Trans.T1 + Trans.T2 + Trans.T3) + Trans.Dd + Trans.Du;
             }
             strs[1] = Trans.M.ToString();
-            strs[2] = gs.z.ToString();
+            strs[2] = G.z.ToString();
             strs[3] = Trans.A.ToString();
             strs[4] = Trans.Hc.ToString();
             strs[5] = Trans.B.ToString();
@@ -390,16 +389,16 @@ namespace Interop.Office.Core
                     strs[6] = "右旋";
                 }
             }
-            strs[7] = gs.x.ToString();
-            strs[8] = gs.W.ToString();
-            strs[9] = gs.k.ToString();
-            strs[10] = jdgs.ToString();
+            strs[7] = G.x.ToString();
+            strs[8] = G.W.ToString();
+            strs[9] = G.k.ToString();
+            strs[10] = accuracyGrade;
             strs[11] = Trans.Aw.ToString();
             strs[12] = Trans.G2.z.ToString();
 
             // A reference comparison. When the table is for G2, the mating teeth count becomes
             // G1's instead of G2's.
-            if ((object)gs == (object)Trans.G2) strs[12] = Trans.G1.z.ToString();
+            if (G == Trans.G2) strs[12] = Trans.G1.z.ToString();
 
             SwM.SetAtrByModel("模数", strs[1], swmd);
             SwM.SetAtrByModel("齿数", strs[2], swmd);
