@@ -306,7 +306,7 @@ namespace Interop.Office.Core
 			txtFr.Text = Convert.ToString(Trans.Fr);
 			txtFn.Text = Convert.ToString(Trans.Fn);
 			txtV.Text = Convert.ToString(Trans.v);
-			double tempb, z2temp1, tx1, tx2, alfa1, beta, calfa, nf;
+			double teeth2, teeth1, tx1, tx2, alfa1, beta, calfa, nf;
 			double tempa;
 			// The inputs here are read back from the form controls, not from Trans. A control
 			// holding text that cannot be parsed throws out of this method.
@@ -328,8 +328,8 @@ namespace Interop.Office.Core
 			// This is the transverse pressure angle atan(tan α / cos β). For α = 20° and β = 15°,
 			// tan α = 0.364, divided by 0.966 gives 0.377, so about 20.65°.
 			alfa1 = Math.Atan(Math.Tan(calfa) / Math.Cos(beta));
-			z2temp1 = Convert.ToDouble(numZ1.Text);
-			tempb = Convert.ToDouble(numZ2.Text);
+			teeth1 = Convert.ToDouble(numZ1.Text);
+			teeth2 = Convert.ToDouble(numZ2.Text);
 			double Modulus;
 			Modulus = Convert.ToDouble(cmbM.Text);
 			double Ev;//重叠系数
@@ -337,14 +337,14 @@ namespace Interop.Office.Core
 			// subtracts it. The tip angles Aat and the working angle Atw come from Trans, so
 			// CalLoad and the earlier calculations must have run first.
 			if (Trans.Type)
-				Ev = (z2temp1 * (Math.Tan(Trans.G1.Aat) - Math.Tan(Trans.Atw)) + tempb * (Math.Tan(Trans.G2.Aat) - Math.Tan(Trans.Atw))) / (2 * Math.PI);
+				Ev = (teeth1 * (Math.Tan(Trans.G1.Aat) - Math.Tan(Trans.Atw)) + teeth2 * (Math.Tan(Trans.G2.Aat) - Math.Tan(Trans.Atw))) / (2 * Math.PI);
 			else
-				Ev = (z2temp1 * (Math.Tan(Trans.G1.Aat) - Math.Tan(Trans.Atw)) - tempb * (Math.Tan(Trans.G2.Aat) - Math.Tan(Trans.Atw))) / (2 * Math.PI);
+				Ev = (teeth1 * (Math.Tan(Trans.G1.Aat) - Math.Tan(Trans.Atw)) - teeth2 * (Math.Tan(Trans.G2.Aat) - Math.Tan(Trans.Atw))) / (2 * Math.PI);
 			double Zv1, Zv2, Zp, zx, kai, kai1, kai2;
 			// This is the virtual tooth count z/cos³β. For z = 20 and β = 15°, cos³β ≈ 0.901, so
 			// Zv ≈ 22.2.
-			Zv1 = z2temp1 / Math.Pow(Math.Cos(beta), 3);
-			Zv2 = tempb / Math.Pow(Math.Cos(beta), 3);
+			Zv1 = teeth1 / Math.Pow(Math.Cos(beta), 3);
+			Zv2 = teeth2 / Math.Pow(Math.Cos(beta), 3);
 			if (Trans.Type)
 			{
 				//内啮合齿轮副接触强度
@@ -364,7 +364,7 @@ namespace Interop.Office.Core
 			kai2 = kai1 * zx * Zp * kaih * Math.Cos(beta);
 			// This weights the contact ratio. For Ev = 1.6 the factor is 0.75 × 1.6 + 0.25 = 1.45.
 			tempa = (0.75 * Ev + 0.25) * kai2;
-			double Ii11;
+			double mRed;
 			if (Trans.Type)
 			{
 				//内啮合
@@ -378,15 +378,15 @@ namespace Interop.Office.Core
 				I1 = 24.504422698000386 * d1 * Convert.ToDouble(txtB1.Text) / 32 / (10 * 10 * 10 * 10 * 10 * 10);
 				double I2b = 24.504422698000386 * d2 * Convert.ToDouble(txtB2.Text) / 32 / (10 * 10 * 10 * 10 * 10 * 10);
 				//求中径
-				double z1 = Trans.G1.Db * 1000 / 2;
-				z1 = z1 * z1;
-				double z2 = Trans.G2.Db * 1000 / 2;
-				z2 = z2 * z2;
-				double Ik1 = I1 / z1 / shaftb;
-				double Ik2 = I2b / z2 / shaftb;
+				double rb1Squared = Trans.G1.Db * 1000 / 2;
+				rb1Squared = rb1Squared * rb1Squared;
+				double rb2Squared = Trans.G2.Db * 1000 / 2;
+				rb2Squared = rb2Squared * rb2Squared;
+				double Ik1 = I1 / rb1Squared / shaftb;
+				double Ik2 = I2b / rb2Squared / shaftb;
 				// The two stiffnesses combine in series (k1·k2/(k1+k2)). If both are zero this
 				// divides by zero and the result is NaN.
-				Ii11 = Ik1 * Ik2 / (Ik1 + Ik2);
+				mRed = Ik1 * Ik2 / (Ik1 + Ik2);
 			}
 			else
 			{
@@ -398,17 +398,17 @@ namespace Interop.Office.Core
 				I1 = 24.504422698000386 * d1 * Convert.ToDouble(txtB1.Text) / 32 / (10 * 10 * 10 * 10 * 10 * 10);
 				double I2b = 24.504422698000386 * d2 * Convert.ToDouble(txtB2.Text) / 32 / (10 * 10 * 10 * 10 * 10 * 10);
 				//求中径
-				double z1 = Trans.G1.Db * 1000 / 2;
-				z1 = z1 * z1;
-				double z2 = Trans.G2.Db * 1000 / 2;
-				z2 = z2 * z2;
-				double Ik1 = I1 / z1 / shaftb;
-				double Ik2 = I2b / z2 / shaftb;
-				Ii11 = Ik1 * Ik2 / (Ik1 + Ik2);
+				double rb1Squared = Trans.G1.Db * 1000 / 2;
+				rb1Squared = rb1Squared * rb1Squared;
+				double rb2Squared = Trans.G2.Db * 1000 / 2;
+				rb2Squared = rb2Squared * rb2Squared;
+				double Ik1 = I1 / rb1Squared / shaftb;
+				double Ik2 = I2b / rb2Squared / shaftb;
+				mRed = Ik1 * Ik2 / (Ik1 + Ik2);
 			}
 			// 30/π turns rad/s into rev/min, and the extra factor of 1000 goes with it. Dividing
 			// by the pinion tooth count gives the estimated natural frequency shown in txtNE.
-			nf = (30000 * Math.Sqrt((tempa / Ii11))) / Math.PI / z2temp1;
+			nf = (30000 * Math.Sqrt((tempa / mRed))) / Math.PI / teeth1;
 			tempa = Math.Round(nf, 3);
 			txtNE.Text = Convert.ToString(Math.Round(tempa, 4));
 		}
