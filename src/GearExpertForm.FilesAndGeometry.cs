@@ -237,19 +237,18 @@ namespace Interop.Office.Core
                 dt.Rows.Add(dr);
             }
 
-            Gear gAct = G;
 
             //精度等级的输出
-            string sADA = "";
+            string accuracyGrade = "";
             // With equal grades the grade is written once, e.g. 7,7,7 gives "7-" + Dd + "-" + Du.
             // Otherwise all three grades are written, e.g. "7-6-6-" + Dd + "-" + Du.
             if (Trans.T1 == Trans.T2 && Trans.T1 == Trans.T3)
             {
-                sADA = Trans.T1 + "-" + Trans.Dd + "-" + Trans.Du;
+                accuracyGrade = Trans.T1 + "-" + Trans.Dd + "-" + Trans.Du;
             }
             else
             {
-                sADA = Trans.T1 + "-" + Trans.T2 + "-" + Trans.T3 + "-" + Trans.Dd + "-" + Trans.Du;
+                accuracyGrade = Trans.T1 + "-" + Trans.T2 + "-" + Trans.T3 + "-" + Trans.Dd + "-" + Trans.Du;
             }
 
             ///主动轮参数表格
@@ -263,7 +262,7 @@ namespace Interop.Office.Core
             //
             dt.Rows[j][0] = "齿数" ;
             dt.Rows[j][1] = "z"    ;
-            dt.Rows[j][2] = gAct.z.ToString () ;
+            dt.Rows[j][2] = G.z.ToString () ;
             j++;
 
             dt.Rows[j][0] = "齿形角";
@@ -292,7 +291,7 @@ namespace Interop.Office.Core
             else if (Trans.Dir==false)
             {
                 //外啮合
-                if (gAct == Trans.G1 & !(Trans.Type))
+                if (G == Trans.G1 & !(Trans.Type))
                 {
                     // Only G1 of a pair with Type false gets this hand; G2, and both gears when
                     // Type is true, get the other one. The Dir true branch below mirrors both
@@ -307,7 +306,7 @@ namespace Interop.Office.Core
             else if (Trans.Dir==true)
             {
                 //外啮合
-                if (gAct == Trans.G1 & !(Trans.Type))
+                if (G == Trans.G1 & !(Trans.Type))
                 {
                     dt.Rows[j][2] = "左旋";
                 }
@@ -320,22 +319,22 @@ namespace Interop.Office.Core
             //
             dt.Rows[j][0] = "径向变位系数";
             dt.Rows[j][1] = "xn" ;
-            dt.Rows[j][2] = gAct.x.ToString() ;
+            dt.Rows[j][2] = G.x.ToString() ;
             j++;
             //
             dt.Rows[j][0] = "公法线长度";
             dt.Rows[j][1] = "W"        ;
-            dt.Rows[j][2] = gAct.W.ToString() ;
+            dt.Rows[j][2] = G.W.ToString() ;
             j++;
             //
             dt.Rows[j][0] = "跨测齿数";
             dt.Rows[j][1] = "k"       ;
-            dt.Rows[j][2] = gAct.k.ToString() ;
+            dt.Rows[j][2] = G.k.ToString() ;
             j++;
             //
             dt.Rows[j][0] = "精度等级";
             dt.Rows[j][1] = ""       ;
-            dt.Rows[j][2] = sADA.ToString() ;
+            dt.Rows[j][2] = accuracyGrade ;
             j++;
             //
             dt.Rows[j][0] = "齿轮副中心距";
@@ -352,7 +351,7 @@ namespace Interop.Office.Core
 
             dt.Rows[j][0] = "" ;
             dt.Rows[j][1] = "齿数";
-            if (gAct == Trans.G1)
+            if (G == Trans.G1)
             {
                 // Any G other than Trans.G1 is treated as G2, so the mating count is G1's.
                 dt.Rows[j][2] = Trans.G2.z.ToString();
@@ -366,24 +365,24 @@ namespace Interop.Office.Core
             ///
             dt.Rows[j][0] = "齿圈径向跳动公差";
             dt.Rows[j][1] = "Fr"              ;
-            dt.Rows[j][2] = gAct.sFr.ToString() ;
+            dt.Rows[j][2] = G.sFr.ToString() ;
             j++;
             //
             dt.Rows[j][0] = "齿廓总偏差";
             dt.Rows[j][1] = "Fα"        ;
-            dt.Rows[j][2] = gAct.sFa.ToString() ;
+            dt.Rows[j][2] = G.sFa.ToString() ;
             j++;
             //
             dt.Rows[j][0] = "齿距累积公差";
             dt.Rows[j][1] = "Fp"          ;
-            dt.Rows[j][2] = gAct.sFp.ToString() ;
+            dt.Rows[j][2] = G.sFp.ToString() ;
             j++;
             //
             dt.Rows[j][0] = "齿距极限偏差 ";
             dt.Rows[j][1] = "±fpt"        ;
             // j is not advanced after the last row, which is index 16, the 17th of the preset
             // rows.
-            dt.Rows[j][2] = gAct.sFpt.ToString();
+            dt.Rows[j][2] = G.sFpt.ToString();
 
             // With no open document di is null: properties, insertion and saving are skipped. When
             // bInsertExcel is set, the temporary spreadsheet is still written.
@@ -393,12 +392,12 @@ namespace Interop.Office.Core
             if (di != null)
             {
                 string cName = "";
-                object cMgr = di.ConfigurationManager.ActiveConfiguration;
-                if (cMgr != null)
+                object activeConfiguration = di.ConfigurationManager.ActiveConfiguration;
+                if (activeConfiguration != null)
                 {
                     // With no active configuration the name stays empty, which selects the
                     // document-level custom properties.
-                    cName = (cMgr as SolidWorks.Interop.sldworks.Configuration).Name;
+                    cName = (activeConfiguration as SolidWorks.Interop.sldworks.Configuration).Name;
                 }
                 SolidWorks.Interop.sldworks.CustomPropertyManager CusProMgr =(SolidWorks.Interop.sldworks.CustomPropertyManager )di.Extension.get_CustomPropertyManager(cName);
                 ///为图纸参数赋值
@@ -436,13 +435,13 @@ namespace Interop.Office.Core
                 //new 一个Excel的操作类
                 NPOIExcelOperate ExcelOp = new NPOIExcelOperate();
                 //定义Excel是否已经安装的判别函数
-                int ExcelInsatll = ExcelOp.bHasSetUpExcel2();
+                int excelInstalled = ExcelOp.bHasSetUpExcel2();
                 // The second detection check runs only when the first one reports 0.
-                if (ExcelInsatll == 0)
+                if (excelInstalled == 0)
                 {
-                    ExcelInsatll = ExcelOp.bHasSetUpExcel() ? 1 : 0;
+                    excelInstalled = ExcelOp.bHasSetUpExcel() ? 1 : 0;
                 }
-                if (ExcelInsatll == 0)
+                if (excelInstalled == 0)
                 {
                     //如果机器未安装Excel提示您没有安装E
                     StringOperate.Alert("您没有安装Excel软件，无法插入Excel参数表！");
@@ -466,13 +465,13 @@ namespace Interop.Office.Core
                 if (di != null)
                 {
                     //插入已经生成的Excel参数表
-                    bool da = di.InsertObjectFromFile(PathName, false, 0, 0, 0);
+                    bool inserted = di.InsertObjectFromFile(PathName, false, 0, 0, 0);
                     //输出齿轮计算结果文档并插入
                     string sFilePath = AllData.StartUpPath + "\\gear\\report.txt";
                     // The report always goes to the same fixed path under the start-up folder and
                     // replaces the previous one. The gear folder must exist.
                     gOutputText(sFilePath);
-                    da = di.InsertObjectFromFile(sFilePath, false, 0, 0, 0);
+                    inserted = di.InsertObjectFromFile(sFilePath, false, 0, 0, 0);
 
                     //结束最近启动的Excel进程
                     foreach (Process pg in Process.GetProcessesByName("EXCEL"))
