@@ -11,7 +11,7 @@ namespace Interop.Office.Core
 {
  partial class GearExpertForm : System.Windows.Forms.Form
  {
-  SolidWorks.Interop.sldworks.TextFormat TextFormat1
+  SolidWorks.Interop.sldworks.TextFormat NoteTextFormat
   {
    get
    {
@@ -20,39 +20,39 @@ namespace Interop.Office.Core
    }
   }
 
-  private void checkAnnotation(SolidWorks.Interop.sldworks.Annotation Annotation1, double x, double y, double z, double ziti, bool bLeader)
+  private void PlaceAnnotation(SolidWorks.Interop.sldworks.Annotation annotation, double x, double y, double z, double charHeight, bool bLeader)
   {
-   if (Annotation1 != null)
+   if (annotation != null)
    {
-    SolidWorks.Interop.sldworks.TextFormat TextFormat1 = null;
+    SolidWorks.Interop.sldworks.TextFormat textFormat = null;
 
     if (bLeader)
-     Annotation1.SetLeader2(true, (int)swLeaderSide_e.swLS_SMART, true, true, true, false);
+     annotation.SetLeader2(true, (int)swLeaderSide_e.swLS_SMART, true, true, true, false);
     else
-     Annotation1.SetLeader2(false, (int)swLeaderSide_e.swLS_SMART, true, false, false, false);
-    Annotation1.SetPosition(x, y, z);
-    Annotation1.SetTextFormat(0, true, TextFormat1);
-    TextFormat1 = this.TextFormat1;
-    TextFormat1.TypeFaceName = "仿宋_GB2312";
-    TextFormat1.LineSpacing = 0.0007;
-    TextFormat1.CharHeight = ziti;
-    Annotation1.SetTextFormat(0, false, TextFormat1);
+     annotation.SetLeader2(false, (int)swLeaderSide_e.swLS_SMART, true, false, false, false);
+    annotation.SetPosition(x, y, z);
+    annotation.SetTextFormat(0, true, textFormat);
+    textFormat = NoteTextFormat;
+    textFormat.TypeFaceName = "仿宋_GB2312";
+    textFormat.LineSpacing = 0.0007;
+    textFormat.CharHeight = charHeight;
+    annotation.SetTextFormat(0, false, textFormat);
    }
   }
 
-  private void checkAnnotation(SolidWorks.Interop.sldworks.Annotation Annotation1, double x, double y, double z, double ziti)
+  private void PlaceAnnotation(SolidWorks.Interop.sldworks.Annotation annotation, double x, double y, double z, double charHeight)
   {
-   if (Annotation1 != null)
+   if (annotation != null)
    {
-    var TextFormat1 = default(SolidWorks.Interop.sldworks.TextFormat);
-    Annotation1.SetLeader2(false, (int)swLeaderSide_e.swLS_SMART, true, false, false, false);
-    Annotation1.SetPosition(x, y, z);
-    Annotation1.SetTextFormat(0, true, TextFormat1);
-    TextFormat1 = this.TextFormat1;
-    TextFormat1.TypeFaceName = "仿宋_GB2312";
-    TextFormat1.LineSpacing = 0.0007;
-    TextFormat1.CharHeight = ziti;
-    Annotation1.SetTextFormat(0, false, TextFormat1);
+    var textFormat = default(SolidWorks.Interop.sldworks.TextFormat);
+    annotation.SetLeader2(false, (int)swLeaderSide_e.swLS_SMART, true, false, false, false);
+    annotation.SetPosition(x, y, z);
+    annotation.SetTextFormat(0, true, textFormat);
+    textFormat = NoteTextFormat;
+    textFormat.TypeFaceName = "仿宋_GB2312";
+    textFormat.LineSpacing = 0.0007;
+    textFormat.CharHeight = charHeight;
+    annotation.SetTextFormat(0, false, textFormat);
    }
   }
 

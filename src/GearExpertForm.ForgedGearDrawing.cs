@@ -826,7 +826,7 @@ namespace Interop.Office.Core
             dawang.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 1, false, 7, 7, "<MOD-DIAM>", "", true, "", "", false);
             BBB = (DisplayDimension)dimensionObject;//尺寸标注         
             noteMod = (Annotation)BBB.GetAnnotation();
-            checkAnnotation(noteMod, sz61yy, srxcfy, 0, bzpy);
+            PlaceAnnotation(noteMod, sz61yy, srxcfy, 0, bzpy);
             dawang.Extension.SelectByID2("D1@草图1@工程图3.SLDDRW", "DIMENSION", 0, 0, 0, false, 0, null, 0);
             Ddiameter = (Dimension)BBB.GetDimension();//获取尺寸数值 
             // Dimensions are named so they can be found by name.
@@ -843,7 +843,7 @@ namespace Interop.Office.Core
                 BBB = (DisplayDimension)dawang.AddDimension2(srxcfz, sz65yy, 0);
                 dawang.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 1, false, 7, 7, "<MOD-DIAM>", "", true, "", "", false);
                 noteMod = (Annotation)BBB.GetAnnotation();
-                checkAnnotation(noteMod, srxcfz, sz65yy, 0, bzpy);
+                PlaceAnnotation(noteMod, srxcfz, sz65yy, 0, bzpy);
                 Ddiameter = (Dimension)BBB.GetDimension();
                 Ddiameter.Name = "D0";
                 dawang.Extension.SelectByID2("Line6", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
@@ -851,7 +851,7 @@ namespace Interop.Office.Core
                 BBB = (DisplayDimension)dawang.AddDimension2(sz62yy, sz68yz, 0);
                 dawang.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 0, false, 7, 7, "<MOD-DIAM>", "", true, "", "", false);
                 noteMod = (Annotation)BBB.GetAnnotation();
-                checkAnnotation(noteMod, sz62yy, sz68yz, 0, bzpy);
+                PlaceAnnotation(noteMod, sz62yy, sz68yz, 0, bzpy);
                 Ddiameter = (Dimension)BBB.GetDimension();
                 Ddiameter.Name = "d0";
             }
@@ -872,7 +872,7 @@ namespace Interop.Office.Core
             BBB = (DisplayDimension)dawang.AddDimension2(srxcc, sz64yy, 0);
             dawang.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 1, false, 7, 7, "<MOD-DIAM>", "", true, "", "", false);
             noteMod = (Annotation)BBB.GetAnnotation();
-            checkAnnotation(noteMod, srxcc, sz64yy, 0, bzpy);
+            PlaceAnnotation(noteMod, srxcc, sz64yy, 0, bzpy);
             Ddiameter = (Dimension)BBB.GetDimension();
             Ddiameter.Name = "D1";
             dawang.Extension.SelectByID2("Point7", "SKETCHPOINT", cszz + B / 2, cszy + mkcd / 2, 0, false, 0, null, 0);
@@ -880,7 +880,7 @@ namespace Interop.Office.Core
             BBB = (DisplayDimension)dawang.AddDimension2(sz63yy, sz67yy, 0);
             dawang.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 1, false, 7, 7, "<MOD-DIAM>", "", true, "", "", false);
             noteMod = (Annotation)BBB.GetAnnotation();
-            checkAnnotation(noteMod, sz63yy, sz67yy, 0, bzpy);
+            PlaceAnnotation(noteMod, sz63yy, sz67yy, 0, bzpy);
             Ddiameter = (Dimension)BBB.GetDimension();
             Ddiameter.Name = "D2";
             
@@ -889,7 +889,7 @@ namespace Interop.Office.Core
             BBB = (DisplayDimension)dawang.AddDimension2(sz66yy, sz65yz, 0);//在所选线条之间插入线性尺寸
             dawang.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 0, false, 7, 7, "<MOD-DIAM>", "", true, "", "", false);
             noteMod = (Annotation)BBB.GetAnnotation();
-            checkAnnotation(noteMod, sz66yy, sz65yz, 0, bzpy);
+            PlaceAnnotation(noteMod, sz66yy, sz65yz, 0, bzpy);
             Ddiameter = (Dimension)BBB.GetDimension();
             Ddiameter.Name = "D";
             dawang.Extension.SelectByID2("Point47", "SKETCHPOINT", cszz + B / 2, cszy - mkcd / 2, 0, false, 0, null, 0);
@@ -897,7 +897,7 @@ namespace Interop.Office.Core
             BBB = (DisplayDimension)dawang.AddDimension2(sz69yy, sz63yz, 0);
             dawang.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 0, false, 7, 7, "", "", true, "", "", false);
             noteMod = (Annotation)BBB.GetAnnotation();
-            checkAnnotation(noteMod, sz69yy, sz63yz, 0, bzpy);
+            PlaceAnnotation(noteMod, sz69yy, sz63yz, 0, bzpy);
             Ddiameter = (Dimension)BBB.GetDimension();
             // This is the recess depth dimension.
             Ddiameter.Name = "δ";
@@ -912,7 +912,7 @@ namespace Interop.Office.Core
                 BBB = (DisplayDimension)dawang.AddDimension2(xszy, xszx, 0);
                 dawang.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 1, false, 7, 7, "", "", true, "", "", false);
                 noteMod = (Annotation)BBB.GetAnnotation();
-                checkAnnotation(noteMod, xszy, xszx, 0, bzpy);
+                PlaceAnnotation(noteMod, xszy, xszx, 0, bzpy);
                 Ddiameter = (Dimension)BBB.GetDimension();
                 Ddiameter.Name = "L";
             }
@@ -921,7 +921,7 @@ namespace Interop.Office.Core
             BBB = (DisplayDimension)dawang.AddDimension2(xszz, sz64yz, 0);
             dawang.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 1, false, 7, 7, "", "", true, "", "", false);
             noteMod = (Annotation)BBB.GetAnnotation();
-            checkAnnotation(noteMod, xszz, sz64yz, 0, bzpy);
+            PlaceAnnotation(noteMod, xszz, sz64yz, 0, bzpy);
             Ddiameter = (Dimension)BBB.GetDimension();
             Ddiameter.Name = "B";
             swDrawing.ActivateView(wyview.Name);
@@ -930,7 +930,7 @@ namespace Interop.Office.Core
             BBB = (DisplayDimension)dawang.AddDimension2(sz35yy, sz35yz, 0);
             dawang.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 0, false, 7, 7, "", "", true, "", "", false);
             noteMod = (Annotation)BBB.GetAnnotation();
-            checkAnnotation(noteMod, sz35yy, sz35yz, 0, bzpy);
+            PlaceAnnotation(noteMod, sz35yy, sz35yz, 0, bzpy);
             Ddiameter = (Dimension)BBB.GetDimension();
             Ddiameter.Name = "h";
             dawang.Extension.SelectByID2("Line3", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
@@ -938,14 +938,14 @@ namespace Interop.Office.Core
             BBB = (DisplayDimension)dawang.AddDimension2(sz34yy, standy1, 0);
             dawang.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 0, false, 7, 7, "", "", true, "", "", false);
             noteMod = (Annotation)BBB.GetAnnotation();
-            checkAnnotation(noteMod, sz34yy, standy1, 0, bzpy);
+            PlaceAnnotation(noteMod, sz34yy, standy1, 0, bzpy);
             Ddiameter = (Dimension)BBB.GetDimension();
             Ddiameter.Name = "b";
             dawang.Extension.SelectByID2("Arc11", "SKETCHSEGMENT", 0, 0, 0, true, 0, null, 0);
             BBB = (DisplayDimension)dawang.AddDimension2(sz9yz, sz67yz, 0);
             dawang.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 1, false, 7, 7, "<MOD-DIAM>", "", true, "", "", false);
             noteMod = (Annotation)BBB.GetAnnotation();
-            checkAnnotation(noteMod, sz9yz, sz67yz, 0, bzpy);
+            PlaceAnnotation(noteMod, sz9yz, sz67yz, 0, bzpy);
             Ddiameter = (Dimension)BBB.GetDimension();
             Ddiameter.Name = "Dn";
             //齿部粗糙度
@@ -955,13 +955,13 @@ namespace Interop.Office.Core
             SFSymbol mySFSymbol = (SFSymbol)dawang.Extension.InsertSurfaceFinishSymbol3(1, 0, 0, sz36yy, 0, 0, 1, "", "", "", "", "", "1.6", ""); //插入表面粗糙度符号
             mySFSymbol.SetAngle(1.5 * Math.PI);
             noteMod = (Annotation)mySFSymbol.GetAnnotation();
-            checkAnnotation(noteMod, 0, sz36yy, 0, bzpy);
+            PlaceAnnotation(noteMod, 0, sz36yy, 0, bzpy);
             dawang.Extension.SelectByID2("Line52", "SKETCHSEGMENT", sz61yz, 0, 0, false, 0, null, 0);
             // Roughness is Ra 3.2 on the face.
             mySFSymbol = (SFSymbol)dawang.Extension.InsertSurfaceFinishSymbol3(1, 0, 0.17, 0, 0, 0, 1, "", "", "", "", "", "3.2", "");
             mySFSymbol.SetAngle(2 * Math.PI - Math.PI);
             noteMod = (Annotation)mySFSymbol.GetAnnotation();
-            checkAnnotation(noteMod, sz61yz, 0, 0, bzpy);
+            PlaceAnnotation(noteMod, sz61yz, 0, 0, bzpy);
             //孔
             dawang.Extension.SelectByID2("Line37", "SKETCHSEGMENT", sz62yz, sz66yz, 0, false, 0, null, 0);
             Gtol runout = (Gtol)dawang.InsertGtol();//放置形位公差
@@ -977,7 +977,7 @@ namespace Interop.Office.Core
                 runout.SetCompositeFrame(false);
                 runout.SetBetweenTwoPoints(false, "", "");
                 noteMod = (Annotation)runout.GetAnnotation();
-                checkAnnotation(noteMod, sz62yz, sz66yz, 0, bzpy, true);
+                PlaceAnnotation(noteMod, sz62yz, sz66yz, 0, bzpy, true);
             }
 
             swDrawing.ActivateSheet("图纸1");

@@ -1022,7 +1022,7 @@ namespace Interop.Office.Core {
                     swApp.SetUserPreferenceToggle((int)SolidWorks.Interop.swconst.swUserPreferenceToggle_e.swInputDimValOnCreate, false); //输入标注
                     swDraw.ActivateView(view.Name);
                     // Each dimension picks two segments by name and sets its text position from
-                    // the sheet constants. checkAnnotation then adjusts the text near that point
+                    // the sheet constants. PlaceAnnotation then adjusts the text near that point
                     // by LengthDn. The Name given to each dimension ties it to its symbol in the
                     // table.
                     modeldoc2.Extension.SelectByID2("Line53", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
@@ -1033,7 +1033,7 @@ namespace Interop.Office.Core {
                     modeldoc2.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 1, false, 7, 7, "<MOD-DIAM>", "", true, "", "", false);
                     SolidWorks.Interop.sldworks.DisplayDimension displayDimension = (SolidWorks.Interop.sldworks.DisplayDimension)dimensionObject;
                     SolidWorks.Interop.sldworks.Annotation annotation = displayDimension.GetAnnotation();
-                    checkAnnotation(annotation, LengthH, LengthC, 0, LengthDn);
+                    PlaceAnnotation(annotation, LengthH, LengthC, 0, LengthDn);
                     
                     // Selects by a name that includes a drawing title. This selection is not used
                     // by the lines that follow, which work on displayDimension directly.
@@ -1050,7 +1050,7 @@ namespace Interop.Office.Core {
                         displayDimension = (SolidWorks.Interop.sldworks.DisplayDimension)modeldoc2.AddDimension2(LengthB, LengthL, 0);
                         modeldoc2.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 1, false, 7, 7, "<MOD-DIAM>", "", true, "", "", false);
                         annotation = displayDimension.GetAnnotation();
-                        checkAnnotation(annotation, LengthB, LengthL, 0, LengthDn);
+                        PlaceAnnotation(annotation, LengthB, LengthL, 0, LengthDn);
                         dimension = displayDimension.GetDimension();
                         dimension.Name = "D0";
                         modeldoc2.Extension.SelectByID2("Line10", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
@@ -1058,7 +1058,7 @@ namespace Interop.Office.Core {
                         displayDimension = (SolidWorks.Interop.sldworks.DisplayDimension)modeldoc2.AddDimension2(LengthD11, LengthRa2, 0);
                         modeldoc2.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 0, false, 7, 7, "<MOD-DIAM>", "", true, "", "", false);
                         annotation = displayDimension.GetAnnotation();
-                        checkAnnotation(annotation, LengthD11, LengthRa2, 0, LengthDn);
+                        PlaceAnnotation(annotation, LengthD11, LengthRa2, 0, LengthDn);
                         dimension = displayDimension.GetDimension();
                         dimension.Name = "d0";
                     }
@@ -1067,7 +1067,7 @@ namespace Interop.Office.Core {
                     displayDimension = (SolidWorks.Interop.sldworks.DisplayDimension)modeldoc2.AddDimension2(LengthB7, LengthB1, 0);
                     modeldoc2.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 1, false, 7, 7, "<MOD-DIAM>", "", true, "", "", false);
                     annotation = displayDimension.GetAnnotation();
-                    checkAnnotation(annotation, LengthB7, LengthB1, 0, LengthDn);
+                    PlaceAnnotation(annotation, LengthB7, LengthB1, 0, LengthDn);
                     dimension = displayDimension.GetDimension();
                     dimension.Name = "D1";
                     modeldoc2.Extension.SelectByID2("Line7", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
@@ -1075,7 +1075,7 @@ namespace Interop.Office.Core {
                     displayDimension = (SolidWorks.Interop.sldworks.DisplayDimension)modeldoc2.AddDimension2(LengthRa5, LengthB8, 0);
                     modeldoc2.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 1, false, 7, 7, "<MOD-DIAM>", "", true, "", "", false);
                     annotation = displayDimension.GetAnnotation();
-                    checkAnnotation(annotation, LengthRa5, LengthB8, 0, LengthDn);
+                    PlaceAnnotation(annotation, LengthRa5, LengthB8, 0, LengthDn);
                     dimension = displayDimension.GetDimension();
                     dimension.Name = "D2";
                     modeldoc2.Extension.SelectByID2("Line26", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
@@ -1083,7 +1083,7 @@ namespace Interop.Office.Core {
                     displayDimension = (SolidWorks.Interop.sldworks.DisplayDimension)modeldoc2.AddDimension2(LengthRa4, LengthB2, 0);
                     modeldoc2.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 0, false, 7, 7, "<MOD-DIAM>", "", true, "", "", false);
                     annotation = displayDimension.GetAnnotation();
-                    checkAnnotation(annotation, LengthRa4, LengthB2, 0, LengthDn);
+                    PlaceAnnotation(annotation, LengthRa4, LengthB2, 0, LengthDn);
                     dimension = displayDimension.GetDimension();
                     dimension.Name = "D";
                     modeldoc2.Extension.SelectByID2("Line46", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
@@ -1091,7 +1091,7 @@ namespace Interop.Office.Core {
                     displayDimension = (SolidWorks.Interop.sldworks.DisplayDimension)modeldoc2.AddDimension2(LengthRa3, LengthD21, 0);
                     modeldoc2.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 0, false, 7, 7, "", "", true, "", "", false);
                     annotation = displayDimension.GetAnnotation();
-                    checkAnnotation(annotation, LengthRa3, LengthD21, 0, LengthDn);
+                    PlaceAnnotation(annotation, LengthRa3, LengthD21, 0, LengthDn);
                     dimension = displayDimension.GetDimension();
                     dimension.Name = "δ";
                     // A flush hub has no separate hub length, so L is omitted.
@@ -1102,7 +1102,7 @@ namespace Interop.Office.Core {
                         displayDimension = (SolidWorks.Interop.sldworks.DisplayDimension)modeldoc2.AddDimension2(A2, A3, 0);
                         modeldoc2.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 1, false, 7, 7, "", "", true, "", "", false);
                         annotation = displayDimension.GetAnnotation();
-                        checkAnnotation(annotation, A2, A3, 0, LengthDn);
+                        PlaceAnnotation(annotation, A2, A3, 0, LengthDn);
                         dimension = displayDimension.GetDimension();
                         dimension.Name = "L";
                     }
@@ -1111,7 +1111,7 @@ namespace Interop.Office.Core {
                     displayDimension = (SolidWorks.Interop.sldworks.DisplayDimension)modeldoc2.AddDimension2(A5, LengthRa, 0);
                     modeldoc2.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 1, false, 7, 7, "", "", true, "", "", false);
                     annotation = displayDimension.GetAnnotation();
-                    checkAnnotation(annotation, A5, LengthRa, 0, LengthDn);
+                    PlaceAnnotation(annotation, A5, LengthRa, 0, LengthDn);
                     dimension = displayDimension.GetDimension();
                     dimension.Name = "B";
                     modeldoc2.Extension.SelectByID2("Line51", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
@@ -1119,7 +1119,7 @@ namespace Interop.Office.Core {
                     displayDimension = (SolidWorks.Interop.sldworks.DisplayDimension)modeldoc2.AddDimension2(A4, LengthC5, 0);
                     modeldoc2.EditDimensionProperties(0, 0, 0, "", "", true, 0, 0, false, 7, 7);
                     annotation = displayDimension.GetAnnotation();
-                    checkAnnotation(annotation, A4, LengthC5, 0, LengthDn);
+                    PlaceAnnotation(annotation, A4, LengthC5, 0, LengthDn);
                     dimension = displayDimension.GetDimension();
                     dimension.Name = "C";
 
@@ -1132,7 +1132,7 @@ namespace Interop.Office.Core {
                     displayDimension = (SolidWorks.Interop.sldworks.DisplayDimension)modeldoc2.AddDimension2(LengthDa5, LengthD20, 0);
                     modeldoc2.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 0, false, 7, 7, "", "", true, "", "", false);
                     annotation = displayDimension.GetAnnotation();
-                    checkAnnotation(annotation, LengthDa5, LengthD20, 0, LengthDn);
+                    PlaceAnnotation(annotation, LengthDa5, LengthD20, 0, LengthDn);
                     dimension = displayDimension.GetDimension();
                     dimension.Name = "h";
                     modeldoc2.Extension.SelectByID2("Line3", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
@@ -1140,14 +1140,14 @@ namespace Interop.Office.Core {
                     displayDimension = (SolidWorks.Interop.sldworks.DisplayDimension)modeldoc2.AddDimension2(LengthDn5, LengthD30, 0);
                     modeldoc2.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 0, false, 7, 7, "", "", true, "", "", false);
                     annotation = displayDimension.GetAnnotation();
-                    checkAnnotation(annotation, LengthDn5, LengthD30, 0, LengthDn);
+                    PlaceAnnotation(annotation, LengthDn5, LengthD30, 0, LengthDn);
                     dimension = displayDimension.GetDimension();
                     dimension.Name = "b";
                     modeldoc2.Extension.SelectByID2("Arc11", "SKETCHSEGMENT", 0, 0, 0, true, 0, null, 0);
                     displayDimension = (SolidWorks.Interop.sldworks.DisplayDimension)modeldoc2.AddDimension2(LengthD, LengthD22, 0);
                     modeldoc2.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 1, false, 7, 7, "<MOD-DIAM>", "", true, "", "", false);
                     annotation = displayDimension.GetAnnotation();
-                    checkAnnotation(annotation, LengthD, LengthD22, 0, LengthDn);
+                    PlaceAnnotation(annotation, LengthD, LengthD22, 0, LengthDn);
                     dimension = displayDimension.GetDimension();
                     dimension.Name = "Dn";
 
@@ -1158,12 +1158,12 @@ namespace Interop.Office.Core {
                     SolidWorks.Interop.sldworks.SFSymbol symbol = modeldoc2.Extension.InsertSurfaceFinishSymbol3(1, 0, 0, LengthB5, 0, 0, 1, "", "", "", "", "", "1.6", "");
                     symbol.SetAngle(Math.PI + (Math.PI / 2));
                     annotation = symbol.GetAnnotation();
-                    checkAnnotation(annotation, 0, LengthB5, 0, LengthDn);
+                    PlaceAnnotation(annotation, 0, LengthB5, 0, LengthDn);
                     modeldoc2.Extension.SelectByID2("Line70", "SKETCHSEGMENT", RuanYinJinLin, 0, 0, false, 0, null, 0);
                     symbol = modeldoc2.Extension.InsertSurfaceFinishSymbol3(1, 0, 0.17, 0, 0, 0, 1, "", "", "", "", "", "3.2", "");
                     symbol.SetAngle(Math.PI);
                     annotation = symbol.GetAnnotation();
-                    checkAnnotation(annotation, RuanYinJinLin, 0, 0, LengthDn);
+                    PlaceAnnotation(annotation, RuanYinJinLin, 0, 0, LengthDn);
                     modeldoc2.Extension.SelectByID2("Line53", "SKETCHSEGMENT", A1Width, LengthRa1, 0, false, 0, null, 0);
                     // Circular runout of 0.01 relative to datum A, attached to the tip line. This
                     // is skipped if the frame cannot be created.
@@ -1179,7 +1179,7 @@ namespace Interop.Office.Core {
                         gtol.SetCompositeFrame(false);
                         gtol.SetBetweenTwoPoints(false, "", "");
                         annotation = gtol.GetAnnotation();
-                        checkAnnotation(annotation, A1Width, LengthRa1, 0, LengthDn, true);
+                        PlaceAnnotation(annotation, A1Width, LengthRa1, 0, LengthDn, true);
                     }
                     swDraw.ActivateSheet("图纸1");
                     // Fills the gear data table with the sheet constants and the same view scale.

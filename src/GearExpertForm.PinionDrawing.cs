@@ -243,7 +243,7 @@ namespace Interop.Office.Core
             SolidWorks.Interop.sldworks.Annotation swAnno;
             swAnno = (SolidWorks.Interop.sldworks.Annotation)swDisDim.GetAnnotation();
             // The dy argument offsets the annotation from its anchor for the chosen sheet size.
-            checkAnnotation(swAnno, dx, yh, 0, dy);
+            PlaceAnnotation(swAnno, dx, yh, 0, dy);
             // The dimension is renamed so later code can find it by the name Da.
             swDoc.Extension.SelectByID2("D1@草图1@工程图3.SLDDRW", "DIMENSION", 0, 0, 0, false, 0, null, 0);
             SolidWorks.Interop.sldworks.Dimension nDimension = (SolidWorks.Interop.sldworks.Dimension)swDisDim.GetDimension();
@@ -258,7 +258,7 @@ namespace Interop.Office.Core
             swDisDim = (SolidWorks.Interop.sldworks.DisplayDimension)swDoc.AddDimension2(a3, H3, 0);
             swDoc.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 1, false, 7, 7, "", "", true, "", "", false);
             swAnno = (SolidWorks.Interop.sldworks.Annotation)swDisDim.GetAnnotation();
-            checkAnnotation(swAnno, a3, H3, 0, dy);
+            PlaceAnnotation(swAnno, a3, H3, 0, dy);
             nDimension = (SolidWorks.Interop.sldworks.Dimension)swDisDim.GetDimension();
             nDimension.Name = "B";
 
@@ -269,7 +269,7 @@ namespace Interop.Office.Core
             swDisDim = (SolidWorks.Interop.sldworks.DisplayDimension)swDoc.AddDimension2(l2, a312, 0);
             swDoc.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 1, false, 7, 7, "<MOD-DIAM>", "", true, "", "", false);
             swAnno = (SolidWorks.Interop.sldworks.Annotation)swDisDim.GetAnnotation();
-            checkAnnotation(swAnno, l2, a312, 0, dy);
+            PlaceAnnotation(swAnno, l2, a312, 0, dy);
             nDimension = (SolidWorks.Interop.sldworks.Dimension)swDisDim.GetDimension();
             nDimension.Name = "Dn";
 
@@ -281,7 +281,7 @@ namespace Interop.Office.Core
             swSurfGTOL.SetAngle(4.71238898038469);
             SolidWorks.Interop.sldworks.Annotation swAnnotation;
             swAnnotation = (SolidWorks.Interop.sldworks.Annotation)swSurfGTOL.GetAnnotation();
-            checkAnnotation(swAnnotation, 0, B5, 0, dy);
+            PlaceAnnotation(swAnnotation, 0, B5, 0, dy);
 
 
             swDoc.Extension.SelectByID2("Line8", "SKETCHSEGMENT", br1, 0, 0, false, 0, null, 0);
@@ -290,7 +290,7 @@ namespace Interop.Office.Core
             //设置该注释的方向，即放置角度
             swSurfGTOL.SetAngle(Math.PI);
             swAnnotation = (SolidWorks.Interop.sldworks.Annotation)swSurfGTOL.GetAnnotation();
-            checkAnnotation(swAnnotation, br1, 0, 0, dy);
+            PlaceAnnotation(swAnnotation, br1, 0, 0, dy);
 
 
             swDoc.Extension.SelectByID2("Line5", "SKETCHSEGMENT", a1, br, 0, false, 0, null, 0);
@@ -310,7 +310,7 @@ namespace Interop.Office.Core
                 nGTOL.SetCompositeFrame(false);
                 nGTOL.SetBetweenTwoPoints(false, "", "");
                 swAnnotation = (SolidWorks.Interop.sldworks.Annotation)nGTOL.GetAnnotation();
-                checkAnnotation(swAnnotation, a1, br, 0, dy, true);
+                PlaceAnnotation(swAnnotation, a1, br, 0, dy, true);
             }
 
 

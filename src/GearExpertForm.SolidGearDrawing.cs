@@ -421,7 +421,7 @@ namespace Interop.Office.Core
                     DisplayDimension skd = (DisplayDimension)skD1;
 
                     Annotation skAnn = (Annotation)skd.GetAnnotation();
-                    checkAnnotation(skAnn, cz, dr, 0, eq);
+                    PlaceAnnotation(skAnn, cz, dr, 0, eq);
 
                     // Selects by a name that includes the drawing title "工程图3", so this only
                     // matches in a document with that title.
@@ -435,7 +435,7 @@ namespace Interop.Office.Core
                     skd = (DisplayDimension)Doc.AddDimension2(dx, er, 0);
                     Doc.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 0, false, 7, 7, "<MOD-DIAM>", "", true, "", "", false);
                     skAnn = (Annotation)skd.GetAnnotation();
-                    checkAnnotation(skAnn, dx, er, 0, eq);
+                    PlaceAnnotation(skAnn, dx, er, 0, eq);
                     skdd = (Dimension)skd.GetDimension();
                     skdd.Name = "D";
                     Doc.Extension.SelectByID2("Line7", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
@@ -443,7 +443,7 @@ namespace Interop.Office.Core
                     skd = (DisplayDimension)Doc.AddDimension2(dy, ef, 0);
                     Doc.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 1, false, 7, 7, "", "", true, "", "", false);
                     skAnn = (Annotation)skd.GetAnnotation();
-                    checkAnnotation(skAnn, dy, ef, 0, eq);
+                    PlaceAnnotation(skAnn, dy, ef, 0, eq);
                     skdd = (Dimension)skd.GetDimension();
                     skdd.Name = "B";///视图二
 
@@ -458,7 +458,7 @@ namespace Interop.Office.Core
                     Doc.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 0, false, 7, 7, "", "", true, "", "", false);
 
                     skAnn = (Annotation)skd.GetAnnotation();
-                    checkAnnotation(skAnn, ob, ea, 0, eq);
+                    PlaceAnnotation(skAnn, ob, ea, 0, eq);
                     skdd = (Dimension)skd.GetDimension();
                     skdd.Name = "h";
                     Doc.Extension.SelectByID2("Line3", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
@@ -466,7 +466,7 @@ namespace Interop.Office.Core
                     skd = (DisplayDimension)Doc.AddDimension2(H, Ec, 0);
                     Doc.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 0, false, 7, 7, "", "", true, "", "", false);
                     skAnn = (Annotation)skd.GetAnnotation();
-                    checkAnnotation(skAnn, H, Ec, 0, eq);
+                    PlaceAnnotation(skAnn, H, Ec, 0, eq);
                     skdd = (Dimension)skd.GetDimension();
                     skdd.Name = "b";
                     // This appends Arc11 to the current selection, which still holds Line3 and
@@ -475,7 +475,7 @@ namespace Interop.Office.Core
                     skd = (DisplayDimension)Doc.AddDimension2(Rd, ev, 0);
                     Doc.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 1, false, 7, 7, "<MOD-DIAM>", "", true, "", "", false);
                     skAnn = (Annotation)skd.GetAnnotation();
-                    checkAnnotation(skAnn, Rd, ev, 0, eq);
+                    PlaceAnnotation(skAnn, Rd, ev, 0, eq);
                     skdd = (Dimension)skd.GetDimension();
                     skdd.Name = "Dn";
                     dd.ActivateView(vPortView.Name);
@@ -486,12 +486,12 @@ namespace Interop.Office.Core
                     var schT = Doc.Extension.InsertSurfaceFinishSymbol3(1, 0, 0, cy, 0, 0, 1, "", "", "", "", "", "1.6", "");////画粗糙度符号
                     schT.SetAngle(4.71238898038469);
                     skAnn = (Annotation)schT.GetAnnotation();
-                    checkAnnotation(skAnn, 0, cy, 0, eq);
+                    PlaceAnnotation(skAnn, 0, cy, 0, eq);
                     Doc.Extension.SelectByID2("Line22", "SKETCHSEGMENT", ep, 0, 0, false, 0, null, 0);
                     schT = Doc.Extension.InsertSurfaceFinishSymbol3(1, 0, 0.17, 0, 0, 0, 1, "", "", "", "", "", "3.2", "");
                     schT.SetAngle(Math.PI);
                     skAnn = (Annotation)schT.GetAnnotation();
-                    checkAnnotation(skAnn, ep, 0, 0, eq);
+                    PlaceAnnotation(skAnn, ep, 0, 0, eq);
                     Doc.Extension.SelectByID2("Line17", "SKETCHSEGMENT", Gx, Gy, 0, false, 0, null, 0);
                     // Circular runout 0.01 to datum A. InsertGtol may return null, in which case
                     // the symbol is skipped without an error.
@@ -508,7 +508,7 @@ namespace Interop.Office.Core
                         schGt.SetCompositeFrame(false);
                         schGt.SetBetweenTwoPoints(false, "", "");
                         skAnn = (Annotation)schGt.GetAnnotation();
-                        checkAnnotation(skAnn, Gx, Gy, 0, eq, true);
+                        PlaceAnnotation(skAnn, Gx, Gy, 0, eq, true);
 
                     }
                     #endregion
