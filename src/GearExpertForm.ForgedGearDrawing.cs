@@ -659,10 +659,10 @@ namespace Interop.Office.Core
             dawang.Extension.SelectByID2("Spline2", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
             // Each flank is trimmed at the second-to-last point, so the part beyond the tip circle
             // is removed.
-            dawang.SketchManager.SketchTrim(0, srqcc - points[ii - 1, 0], srqcfy + points[ii - 1, 1], 0);
+            dawang.SketchManager.SketchTrim((int)swSketchTrimChoice_e.swSketchTrimClosest, srqcc - points[ii - 1, 0], srqcfy + points[ii - 1, 1], 0);
             dawang.SetPickMode();
             dawang.Extension.SelectByID2("Spline1", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
-            dawang.SketchManager.SketchTrim(0, srqcc + points[ii - 1, 0], srqcfy + points[ii - 1, 1], 0);
+            dawang.SketchManager.SketchTrim((int)swSketchTrimChoice_e.swSketchTrimClosest, srqcc + points[ii - 1, 0], srqcfy + points[ii - 1, 1], 0);
             dawang.Extension.SelectByID2("Spline1", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
             sketchSpline = (SketchSpline)selectionMgr.GetSelectedObject6(1, 0);
             sketchSpline.ShowSplineHandles = false;
@@ -692,21 +692,21 @@ namespace Interop.Office.Core
             // The tip circle is trimmed at the top and one and two pitches each side, which leaves
             // only the tooth-top arcs.
             dawang.Extension.SelectByID2("Arc2", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
-            dawang.SketchManager.SketchTrim(0, srqcc, srqcfy + G.Da / 2, 0);
+            dawang.SketchManager.SketchTrim((int)swSketchTrimChoice_e.swSketchTrimClosest, srqcc, srqcfy + G.Da / 2, 0);
             //修剪一边
             dawang.SetPickMode();
             dawang.Extension.SelectByID2("Arc2", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
-            dawang.SketchManager.SketchTrim(0, srqcc - G.Da / 2 * Math.Sin(xx), srqcfy + G.Da / 2 * Math.Cos(xx), 0);
+            dawang.SketchManager.SketchTrim((int)swSketchTrimChoice_e.swSketchTrimClosest, srqcc - G.Da / 2 * Math.Sin(xx), srqcfy + G.Da / 2 * Math.Cos(xx), 0);
             dawang.SetPickMode();
             //修剪另一边
             dawang.Extension.SelectByID2("Arc7", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
-            dawang.SketchManager.SketchTrim(0, srqcc + G.Da / 2 * Math.Sin(xx), srqcfy + G.Da / 2 * Math.Cos(xx), 0);
+            dawang.SketchManager.SketchTrim((int)swSketchTrimChoice_e.swSketchTrimClosest, srqcc + G.Da / 2 * Math.Sin(xx), srqcfy + G.Da / 2 * Math.Cos(xx), 0);
             dawang.SetPickMode();
             dawang.Extension.SelectByID2("Arc7", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
-            dawang.SketchManager.SketchTrim(0, srqcc - G.Da / 2 * Math.Sin(xx * 2), srqcfy + G.Da / 2 * Math.Cos(xx * 2), 0);
+            dawang.SketchManager.SketchTrim((int)swSketchTrimChoice_e.swSketchTrimClosest, srqcc - G.Da / 2 * Math.Sin(xx * 2), srqcfy + G.Da / 2 * Math.Cos(xx * 2), 0);
             dawang.SetPickMode();
             dawang.Extension.SelectByID2("Arc9", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
-            dawang.SketchManager.SketchTrim(0, srqcc + G.Da / 2 * Math.Sin(xx * 2), srqcfy + G.Da / 2 * Math.Cos(xx * 2), 0);
+            dawang.SketchManager.SketchTrim((int)swSketchTrimChoice_e.swSketchTrimClosest, srqcc + G.Da / 2 * Math.Sin(xx * 2), srqcfy + G.Da / 2 * Math.Cos(xx * 2), 0);
             dawang.ClearSelection2(true);
             dawang.ClearSelection2(true);
             PresentLayer = "图层3";
@@ -765,16 +765,16 @@ namespace Interop.Office.Core
             // The bore and chamfer circles are trimmed inside the keyway, and the keyway side
             // lines are trimmed below the bore.
             dawang.Extension.SelectByID2("Arc17", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
-            dawang.SketchManager.SketchTrim(0, srqcc, srqcfy + ddm11 / 2 + t, 0);
+            dawang.SketchManager.SketchTrim((int)swSketchTrimChoice_e.swSketchTrimClosest, srqcc, srqcfy + ddm11 / 2 + t, 0);
             dawang.SetPickMode();
             dawang.Extension.SelectByID2("Arc18", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
-            dawang.SketchManager.SketchTrim(0, srqcc, srqcfy + ddm11 / 2, 0);
+            dawang.SketchManager.SketchTrim((int)swSketchTrimChoice_e.swSketchTrimClosest, srqcc, srqcfy + ddm11 / 2, 0);
             dawang.SetPickMode();
             dawang.Extension.SelectByID2("Line3", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
-            dawang.SketchManager.SketchTrim(0, srqcc - b1m / 2, srqcfy + 0.001, 0);
+            dawang.SketchManager.SketchTrim((int)swSketchTrimChoice_e.swSketchTrimClosest, srqcc - b1m / 2, srqcfy + 0.001, 0);
             dawang.SetPickMode();
             dawang.Extension.SelectByID2("Line4", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
-            dawang.SketchManager.SketchTrim(0, srqcc + b1m / 2, srqcfy + 0.001, 0);
+            dawang.SketchManager.SketchTrim((int)swSketchTrimChoice_e.swSketchTrimClosest, srqcc + b1m / 2, srqcfy + 0.001, 0);
             PresentLayer = "图层2";
             cw = swDrawing.SetCurrentLayer(PresentLayer);//选择图层 
             // The cross center lines extend 1 mm past the tip circle.

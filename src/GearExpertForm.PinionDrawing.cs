@@ -53,8 +53,8 @@ namespace Interop.Office.Core
             double view2X = lh; double view2Y = kb; double view1X = B2; double view1Y = my;
             lh = 0; kb = 0; B2 = 0; my = 0;
 
-            // The preference read here is not written back; step 275 switches toggle 10 on
-            // unconditionally rather than restoring a saved state.
+            // The preference read here is not written back; a later call switches the
+            // dimension-input toggle on unconditionally rather than restoring a saved state.
             string strOldRes = swApp.GetUserPreferenceStringValue(10);
 
             //调用水平工程图模板
@@ -227,9 +227,9 @@ namespace Interop.Office.Core
             
             current_layer = "图层3";
             boolstatus = vDrawing.SetCurrentLayer(current_layer);
-            // Toggle 10 is switched off while dimensions are placed and turned back on before the
-            // final zoom.
-            swApp.SetUserPreferenceToggle(10, false);
+            // Entering a value on each new dimension is switched off while dimensions are placed
+            // and turned back on before the final zoom.
+            swApp.SetUserPreferenceToggle((int)SolidWorks.Interop.swconst.swUserPreferenceToggle_e.swInputDimValOnCreate, false);
             vDrawing.ActivateView(swView2.Name);
 
             swDoc.Extension.SelectByID2("Line5", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
@@ -321,7 +321,7 @@ namespace Interop.Office.Core
 
             swDoc.WindowRedraw();
 
-            swApp.SetUserPreferenceToggle(10, true);
+            swApp.SetUserPreferenceToggle((int)SolidWorks.Interop.swconst.swUserPreferenceToggle_e.swInputDimValOnCreate, true);
             swDoc.ViewZoomtofit2();
 
         }
