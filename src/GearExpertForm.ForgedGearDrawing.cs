@@ -31,10 +31,10 @@ namespace Interop.Office.Core
             keyDepth = Convert.ToDouble(dtblConsType.Rows[0]["毂尺寸"]);
             // The API works in metres, so every millimetre input is divided by 1000. For example,
             // a 2 mm chamfer becomes t = 0.002.
-            double t = chamfer / 1000, ddm11 = bore / 1000, t21m = keyDepth / 1000, b1m = keyWidth / 1000;
+            double t = chamfer / 1000, boreM = bore / 1000, keyDepthM = keyDepth / 1000, keyWidthM = keyWidth / 1000;
             double B = G.Width;
             // The hub diameter is 1.6 × bore. For example, a 40 mm bore gives mkj = 0.064 m.
-            double mkj = 1.6 * ddm11;//模孔径
+            double mkj = 1.6 * boreM;//模孔径
             double Hit = .3 * B;
             // The recess depth is 2.5 modules, at least 8 mm. For example, M = 4 gives 0.01 m.
             double mHd = Trans.M * 2.5 / 1000;//灌封高度
@@ -52,7 +52,7 @@ namespace Interop.Office.Core
             double mkzd = Trans.M / 2 / 1000;
             // The default hub length is 1.5 × bore. It is kept only if it is at least B plus two
             // chamfers plus 2 mm.
-            double mkcc = 1.5 * ddm11;
+            double mkcc = 1.5 * boreM;
             // Falls back to a hub exactly as long as the face width. Later code tests mkcc == B by
             // exact equality to pick the branch that deletes the hub-step lines, so mkcc must keep
             // this exact assignment and never be recomputed.
@@ -75,7 +75,7 @@ namespace Interop.Office.Core
                 // hub wall must exceed one chamfer plus 1 mm.
                 if (0.04 + mHd * 2 > G.Df) strError = "孔径过大，应减小阵列孔径或增大孔直径";
                 else if ((mkcd - mkj) / 2 - 0.012 < 0) strError = "孔径过大，应减小阵列孔径或增大孔直径";
-                else if ((mkj - ddm11) / 2 - t - 0.001 < 0) strError = "倒角过大，减小倒角或增大孔径"; else if (B < 0.012) strError = "齿宽过小";
+                else if ((mkj - boreM) / 2 - t - 0.001 < 0) strError = "倒角过大，减小倒角或增大孔径"; else if (B < 0.012) strError = "齿宽过小";
                 else if (B < Trans.M / 1000 + 0.001) strError = "齿宽过小";
             }
             else
@@ -85,7 +85,7 @@ namespace Interop.Office.Core
                 // mm.
                 if (0.04 + mHd * 2 + 2 * mkrj > G.Df) strError = "孔径过大，应减小阵列孔径或增大孔直径";
                 else if ((mkcd - mkj) / 2 - 0.012 - mkrj < 0) strError = "孔径过大，应减小阵列孔径或增大孔直径";
-                else if ((mkj - ddm11) / 2 - 2 * t - 0.001  < 0) strError = "倒角过大，减小倒角或增大孔径"; else if (B < 0.012) strError = "齿宽过小";
+                else if ((mkj - boreM) / 2 - 2 * t - 0.001  < 0) strError = "倒角过大，减小倒角或增大孔径"; else if (B < 0.012) strError = "齿宽过小";
                 else if (B < Trans.M / 1000 +0.001) strError = "齿宽过小";
             }
             if (strError != "0") { StringOperate.Alert(strError); return; }
@@ -273,8 +273,8 @@ namespace Interop.Office.Core
             if (customStructure == false)
             {
                 // The bore chamfer is a 45° line of length t at each hub end.
-                dawang.CreateLine2(cszz - mkcc / 2 + t, cszy + ddm11 / 2, 0, cszz - mkcc / 2, cszy + ddm11 / 2 + t, 0);
-                dawang.CreateLine2(cszz - mkcc / 2, cszy + ddm11 / 2 + t, 0, cszz - mkcc / 2, cszy + mkj / 2 - t, 0);
+                dawang.CreateLine2(cszz - mkcc / 2 + t, cszy + boreM / 2, 0, cszz - mkcc / 2, cszy + boreM / 2 + t, 0);
+                dawang.CreateLine2(cszz - mkcc / 2, cszy + boreM / 2 + t, 0, cszz - mkcc / 2, cszy + mkj / 2 - t, 0);
                 // If the hub is no longer than the gear, the hub step and its chamfer are replaced
                 // by short lines that are then deleted, which keeps segment numbering the same in
                 // both branches.
@@ -296,8 +296,8 @@ namespace Interop.Office.Core
                     dawang.CreateLine2(cszz - B / 2 + bmk, cszy + mkj / 2 + bmk, 0, cszz - B / 2 + bmk, cszy + mkCi / 2, 0);
                 }
                 else dawang.CreateLine2(cszz - B / 2 + bmk, cszy + mkj / 2 + bmk, 0, cszz - B / 2 + bmk, cszy + mkCi / 2 - mkrj / 2, 0);
-                dawang.CreateLine2(cszz + mkcc / 2 - t, cszy + ddm11 / 2, 0, cszz + mkcc / 2, cszy + ddm11 / 2 + t, 0);
-                dawang.CreateLine2(cszz + mkcc / 2, cszy + ddm11 / 2 + t, 0, cszz + mkcc / 2, cszy + mkj / 2 - t, 0);
+                dawang.CreateLine2(cszz + mkcc / 2 - t, cszy + boreM / 2, 0, cszz + mkcc / 2, cszy + boreM / 2 + t, 0);
+                dawang.CreateLine2(cszz + mkcc / 2, cszy + boreM / 2 + t, 0, cszz + mkcc / 2, cszy + mkj / 2 - t, 0);
                 if (mkcc == B)
                 {
                     dawang.CreateLine2(cszz + mkcc / 2, cszy + mkj / 2 - t, 0, cszz + mkcc / 2, cszy + mkj / 2, 0);
@@ -322,12 +322,12 @@ namespace Interop.Office.Core
                     dawang.EditDelete();
                 }
                 // This is the bore line between the two chamfers.
-                dawang.CreateLine2(cszz - mkcc / 2 + t, cszy + ddm11 / 2, 0, cszz + mkcc / 2 - t, cszy + ddm11 / 2, 0);//一个凹槽底边
+                dawang.CreateLine2(cszz - mkcc / 2 + t, cszy + boreM / 2, 0, cszz + mkcc / 2 - t, cszy + boreM / 2, 0);//一个凹槽底边
             }
             else
             {
-                dawang.CreateLine2(cszz - B / 2 - zhengzhou + t, cszy + ddm11 / 2, 0, cszz - B / 2 - zhengzhou, cszy + ddm11 / 2 + t, 0);
-                dawang.CreateLine2(cszz - B / 2 - zhengzhou, cszy + ddm11 / 2 + t, 0, cszz - B / 2 - zhengzhou, cszy + mkj / 2 - t, 0);
+                dawang.CreateLine2(cszz - B / 2 - zhengzhou + t, cszy + boreM / 2, 0, cszz - B / 2 - zhengzhou, cszy + boreM / 2 + t, 0);
+                dawang.CreateLine2(cszz - B / 2 - zhengzhou, cszy + boreM / 2 + t, 0, cszz - B / 2 - zhengzhou, cszy + mkj / 2 - t, 0);
                 if (mkcc == B)
                 {
                     dawang.CreateLine2(cszz - B / 2 - zhengzhou, cszy + mkj / 2 - t, 0, cszz - B / 2 - zhengzhou, cszy + mkj / 2, 0);
@@ -345,8 +345,8 @@ namespace Interop.Office.Core
                     dawang.CreateLine2(cszz - B / 2 + bmk, cszy + mkj / 2 + bmk, 0, cszz - B / 2 + bmk, cszy + mkCi / 2, 0);
                 }
                 else dawang.CreateLine2(cszz - B / 2 + bmk, cszy + mkj / 2 + bmk, 0, cszz - B / 2 + bmk, cszy + mkCi / 2 - mkrj / 2, 0);
-                dawang.CreateLine2(cszz + B / 2 + fanzhou - t, cszy + ddm11 / 2, 0, cszz + B / 2 + fanzhou, cszy + ddm11 / 2 + t, 0);
-                dawang.CreateLine2(cszz + B / 2 + fanzhou, cszy + ddm11 / 2 + t, 0, cszz + B / 2 + fanzhou, cszy + mkj / 2 - t, 0);
+                dawang.CreateLine2(cszz + B / 2 + fanzhou - t, cszy + boreM / 2, 0, cszz + B / 2 + fanzhou, cszy + boreM / 2 + t, 0);
+                dawang.CreateLine2(cszz + B / 2 + fanzhou, cszy + boreM / 2 + t, 0, cszz + B / 2 + fanzhou, cszy + mkj / 2 - t, 0);
                 if (mkcc == B)
                 {
                     dawang.CreateLine2(cszz + B / 2 + fanzhou, cszy + mkj / 2 - t, 0, cszz + B / 2 + fanzhou, cszy + mkj / 2, 0);
@@ -369,7 +369,7 @@ namespace Interop.Office.Core
                 {
                     dawang.EditDelete();
                 }
-                dawang.CreateLine2(cszz - B / 2 - zhengzhou + t, cszy + ddm11 / 2, 0, cszz + B / 2 + fanzhou - t, cszy + ddm11 / 2, 0);//一个凹槽底边
+                dawang.CreateLine2(cszz - B / 2 - zhengzhou + t, cszy + boreM / 2, 0, cszz + B / 2 + fanzhou - t, cszy + boreM / 2, 0);//一个凹槽底边
             }
             PresentLayer = "图层3";
             cw = swDrawing.SetCurrentLayer(PresentLayer);//选择图层   
@@ -413,8 +413,8 @@ namespace Interop.Office.Core
             // segment numbers match the hatch lists below.
             if (customStructure == false)
             {
-                dawang.CreateLine2(cszz - mkcc / 2 + t, cszy - ddm11 / 2, 0, cszz - mkcc / 2, cszy - ddm11 / 2 - t, 0);
-                dawang.CreateLine2(cszz - mkcc / 2, cszy - ddm11 / 2 - t, 0, cszz - mkcc / 2, cszy - mkj / 2 + t, 0);
+                dawang.CreateLine2(cszz - mkcc / 2 + t, cszy - boreM / 2, 0, cszz - mkcc / 2, cszy - boreM / 2 - t, 0);
+                dawang.CreateLine2(cszz - mkcc / 2, cszy - boreM / 2 - t, 0, cszz - mkcc / 2, cszy - mkj / 2 + t, 0);
                 if (mkcc == B)
                 {
                     dawang.CreateLine2(cszz - mkcc / 2, cszy - mkj / 2 + t, 0, cszz - mkcc / 2, cszy - mkj / 2, 0);
@@ -432,8 +432,8 @@ namespace Interop.Office.Core
                     dawang.CreateLine2(cszz - B / 2 + bmk, cszy - mkj / 2 - bmk, 0, cszz - B / 2 + bmk, cszy - mkCi / 2, 0);
                 }
                 else dawang.CreateLine2(cszz - B / 2 + bmk, cszy - mkj / 2 - bmk, 0, cszz - B / 2 + bmk, cszy - mkCi / 2 + mkrj / 2, 0);
-                dawang.CreateLine2(cszz + mkcc / 2 - t, cszy - ddm11 / 2, 0, cszz + mkcc / 2, cszy - ddm11 / 2 - t, 0);
-                dawang.CreateLine2(cszz + mkcc / 2, cszy - ddm11 / 2 - t, 0, cszz + mkcc / 2, cszy - mkj / 2 + t, 0);
+                dawang.CreateLine2(cszz + mkcc / 2 - t, cszy - boreM / 2, 0, cszz + mkcc / 2, cszy - boreM / 2 - t, 0);
+                dawang.CreateLine2(cszz + mkcc / 2, cszy - boreM / 2 - t, 0, cszz + mkcc / 2, cszy - mkj / 2 + t, 0);
                 if (mkcc == B)
                 {
                     dawang.CreateLine2(cszz + mkcc / 2, cszy - mkj / 2 + t, 0, cszz + mkcc / 2, cszy - mkj / 2, 0);
@@ -451,13 +451,13 @@ namespace Interop.Office.Core
                     dawang.CreateLine2(cszz + B / 2 - bmk, cszy - mkj / 2 - bmk, 0, cszz + B / 2 - bmk, cszy - mkCi / 2, 0);
                 }
                 else dawang.CreateLine2(cszz + B / 2 - bmk, cszy - mkj / 2 - bmk, 0, cszz + B / 2 - bmk, cszy - mkCi / 2 + mkrj / 2, 0);
-                dawang.CreateLine2(cszz - mkcc / 2 + t, cszy - ddm11 / 2, 0, cszz + mkcc / 2 - t, cszy - ddm11 / 2, 0);
+                dawang.CreateLine2(cszz - mkcc / 2 + t, cszy - boreM / 2, 0, cszz + mkcc / 2 - t, cszy - boreM / 2, 0);
                 dawang.CreateLine2(cszz - B / 2 + bmk, cszy - mkCi / 2 + mkrj / 2, 0, cszz + B / 2 - bmk, cszy - mkCi / 2 + mkrj / 2, 0);
             }
             else
             {
-                dawang.CreateLine2(cszz - B / 2 - zhengzhou + t, cszy - ddm11 / 2, 0, cszz - B / 2 - zhengzhou, cszy - ddm11 / 2 - t, 0);
-                dawang.CreateLine2(cszz - B / 2 - zhengzhou, cszy - ddm11 / 2 - t, 0, cszz - B / 2 - zhengzhou, cszy - mkj / 2 + t, 0);
+                dawang.CreateLine2(cszz - B / 2 - zhengzhou + t, cszy - boreM / 2, 0, cszz - B / 2 - zhengzhou, cszy - boreM / 2 - t, 0);
+                dawang.CreateLine2(cszz - B / 2 - zhengzhou, cszy - boreM / 2 - t, 0, cszz - B / 2 - zhengzhou, cszy - mkj / 2 + t, 0);
                 if (mkcc == B)
                 {
                     dawang.CreateLine2(cszz - B / 2 - zhengzhou, cszy - mkj / 2 + t, 0, cszz - B / 2 - zhengzhou, cszy - mkj / 2, 0);
@@ -475,8 +475,8 @@ namespace Interop.Office.Core
                     dawang.CreateLine2(cszz - B / 2 + bmk, cszy - mkj / 2 - bmk, 0, cszz - B / 2 + bmk, cszy - mkCi / 2, 0);
                 }
                 else dawang.CreateLine2(cszz - B / 2 + bmk, cszy - mkj / 2 - bmk, 0, cszz - B / 2 + bmk, cszy - mkCi / 2 + mkrj / 2, 0);
-                dawang.CreateLine2(cszz + B / 2 + fanzhou - t, cszy - ddm11 / 2, 0, cszz + B / 2 + fanzhou, cszy - ddm11 / 2 - t, 0);
-                dawang.CreateLine2(cszz + B / 2 + fanzhou, cszy - ddm11 / 2 - t, 0, cszz + B / 2 + fanzhou, cszy - mkj / 2 + t, 0);
+                dawang.CreateLine2(cszz + B / 2 + fanzhou - t, cszy - boreM / 2, 0, cszz + B / 2 + fanzhou, cszy - boreM / 2 - t, 0);
+                dawang.CreateLine2(cszz + B / 2 + fanzhou, cszy - boreM / 2 - t, 0, cszz + B / 2 + fanzhou, cszy - mkj / 2 + t, 0);
                 if (mkcc == B)
                 {
                     dawang.CreateLine2(cszz + B / 2 + fanzhou, cszy - mkj / 2 + t, 0, cszz + B / 2 + fanzhou, cszy - mkj / 2, 0);
@@ -494,7 +494,7 @@ namespace Interop.Office.Core
                     dawang.CreateLine2(cszz + B / 2 - bmk, cszy - mkj / 2 - bmk, 0, cszz + B / 2 - bmk, cszy - mkCi / 2, 0);
                 }
                 else dawang.CreateLine2(cszz + B / 2 - bmk, cszy - mkj / 2 - bmk, 0, cszz + B / 2 - bmk, cszy - mkCi / 2 + mkrj / 2, 0);
-                dawang.CreateLine2(cszz - B / 2 - zhengzhou + t, cszy - ddm11 / 2, 0, cszz + B / 2 + fanzhou - t, cszy - ddm11 / 2, 0);
+                dawang.CreateLine2(cszz - B / 2 - zhengzhou + t, cszy - boreM / 2, 0, cszz + B / 2 + fanzhou - t, cszy - boreM / 2, 0);
                 dawang.CreateLine2(cszz - B / 2 + bmk, cszy - mkCi / 2 + mkrj / 2, 0, cszz + B / 2 - bmk, cszy - mkCi / 2 + mkrj / 2, 0);
             }
             // This removes the lower hole's bottom edge when there are no holes.
@@ -595,10 +595,10 @@ namespace Interop.Office.Core
             // The vertical hub-end and chamfer lines span the full bore height. With user shaft
             // lengths the hub ends are at B/2 plus the front or back shaft length.
             double hubL = customStructure ? cszz - B / 2 - zhengzhou : cszz - mkcc / 2, hubR = customStructure ? cszz + B / 2 + fanzhou : cszz + mkcc / 2;
-            dawang.CreateLine2(hubL, cszy + ddm11 / 2 + t, 0, hubL, cszy - ddm11 / 2 - t, 0);
-            dawang.CreateLine2(hubL + t, cszy + ddm11 / 2, 0, hubL + t, cszy - ddm11 / 2, 0);
-            dawang.CreateLine2(hubR, cszy + ddm11 / 2 + t, 0, hubR, cszy - ddm11 / 2 - t, 0);
-            dawang.CreateLine2(hubR - t, cszy + ddm11 / 2, 0, hubR - t, cszy - ddm11 / 2, 0);
+            dawang.CreateLine2(hubL, cszy + boreM / 2 + t, 0, hubL, cszy - boreM / 2 - t, 0);
+            dawang.CreateLine2(hubL + t, cszy + boreM / 2, 0, hubL + t, cszy - boreM / 2, 0);
+            dawang.CreateLine2(hubR, cszy + boreM / 2 + t, 0, hubR, cszy - boreM / 2 - t, 0);
+            dawang.CreateLine2(hubR - t, cszy + boreM / 2, 0, hubR - t, cszy - boreM / 2, 0);
             dawang.CreateLine2(cszz - B / 2, cszy - mkj / 2, 0, cszz - B / 2, cszy - G.Da / 2 + mkzd, 0);
             dawang.CreateLine2(cszz + B / 2, cszy - mkj / 2, 0, cszz + B / 2, cszy - G.Da / 2 + mkzd, 0);
             dawang.CreateLine2(cszz - B / 2, cszy - G.Da / 2 + mkzd, 0, cszz - B / 2 + mkzd, cszy - G.Da / 2, 0);
@@ -744,9 +744,9 @@ namespace Interop.Office.Core
                 dawang.EditDelete();
             }
             dawang.ClearSelection2(true);
-            dawang.CreateCircle(srqcc, srqcfy, 0, srqcc + ddm11 / 2 + t, srqcfy, 0);
+            dawang.CreateCircle(srqcc, srqcfy, 0, srqcc + boreM / 2 + t, srqcfy, 0);
             dawang.ClearSelection2(true);
-            dawang.CreateCircle(srqcc, srqcfy, 0, srqcc + ddm11 / 2, srqcfy, 0);
+            dawang.CreateCircle(srqcc, srqcfy, 0, srqcc + boreM / 2, srqcfy, 0);
             dawang.ClearSelection2(true);
             // The first pattern hole sits at the top of the pitch circle.
             dawang.CreateCircle(srqcc, srqcfy + mkCi / 2, 0, srqcc + mkrj / 2, srqcfy + mkCi / 2, 0);
@@ -756,25 +756,25 @@ namespace Interop.Office.Core
             }
             dawang.ClearSelection2(true);
             // The keyway is keyWidth wide and reaches bore radius plus hub depth keyDepth from the center.
-            dawang.CreateLine2(srqcc - b1m / 2, srqcfy + ddm11 / 2 + t21m, 0, srqcc + b1m / 2, srqcfy + ddm11 / 2 + t21m, 0);
-            dawang.CreateLine2(srqcc + b1m / 2, srqcfy, 0, srqcc + b1m / 2, srqcfy + ddm11 / 2 + t21m, 0);
-            dawang.CreateLine2(srqcc - b1m / 2, srqcfy, 0, srqcc - b1m / 2, srqcfy + ddm11 / 2 + t21m, 0);
+            dawang.CreateLine2(srqcc - keyWidthM / 2, srqcfy + boreM / 2 + keyDepthM, 0, srqcc + keyWidthM / 2, srqcfy + boreM / 2 + keyDepthM, 0);
+            dawang.CreateLine2(srqcc + keyWidthM / 2, srqcfy, 0, srqcc + keyWidthM / 2, srqcfy + boreM / 2 + keyDepthM, 0);
+            dawang.CreateLine2(srqcc - keyWidthM / 2, srqcfy, 0, srqcc - keyWidthM / 2, srqcfy + boreM / 2 + keyDepthM, 0);
             dawang.Extension.SelectByID2("图纸1", "SHEET", 0, 0, 0, false, 0, null, 0);
             dawang.ClearSelection2(true);
             dawang.SetPickMode();
             // The bore and chamfer circles are trimmed inside the keyway, and the keyway side
             // lines are trimmed below the bore.
             dawang.Extension.SelectByID2("Arc17", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
-            dawang.SketchManager.SketchTrim((int)swSketchTrimChoice_e.swSketchTrimClosest, srqcc, srqcfy + ddm11 / 2 + t, 0);
+            dawang.SketchManager.SketchTrim((int)swSketchTrimChoice_e.swSketchTrimClosest, srqcc, srqcfy + boreM / 2 + t, 0);
             dawang.SetPickMode();
             dawang.Extension.SelectByID2("Arc18", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
-            dawang.SketchManager.SketchTrim((int)swSketchTrimChoice_e.swSketchTrimClosest, srqcc, srqcfy + ddm11 / 2, 0);
+            dawang.SketchManager.SketchTrim((int)swSketchTrimChoice_e.swSketchTrimClosest, srqcc, srqcfy + boreM / 2, 0);
             dawang.SetPickMode();
             dawang.Extension.SelectByID2("Line3", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
-            dawang.SketchManager.SketchTrim((int)swSketchTrimChoice_e.swSketchTrimClosest, srqcc - b1m / 2, srqcfy + 0.001, 0);
+            dawang.SketchManager.SketchTrim((int)swSketchTrimChoice_e.swSketchTrimClosest, srqcc - keyWidthM / 2, srqcfy + 0.001, 0);
             dawang.SetPickMode();
             dawang.Extension.SelectByID2("Line4", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
-            dawang.SketchManager.SketchTrim((int)swSketchTrimChoice_e.swSketchTrimClosest, srqcc + b1m / 2, srqcfy + 0.001, 0);
+            dawang.SketchManager.SketchTrim((int)swSketchTrimChoice_e.swSketchTrimClosest, srqcc + keyWidthM / 2, srqcfy + 0.001, 0);
             PresentLayer = "图层2";
             cw = swDrawing.SetCurrentLayer(PresentLayer);//选择图层 
             // The cross center lines extend 1 mm past the tip circle.
@@ -787,7 +787,7 @@ namespace Interop.Office.Core
             {
                 dawang.EditDelete();
             }
-            dawang.CreateCenterLineVB(0, 0, 0, 0, srqcc - ddm11 / 2, 0);
+            dawang.CreateCenterLineVB(0, 0, 0, 0, srqcc - boreM / 2, 0);
             PresentLayer = "图层1";
             cw = swDrawing.SetCurrentLayer(PresentLayer);//选择图层 
             //阵列孔
@@ -926,7 +926,7 @@ namespace Interop.Office.Core
             Ddiameter.Name = "B";
             swDrawing.ActivateView(wyview.Name);
             dawang.Extension.SelectByID2("Line2", "SKETCHSEGMENT", 0, 0, 0, false, 0, null, 0);
-            dawang.Extension.SelectByID2("Point14", "SKETCHPOINT", 0, -ddm11 / 2, 0, true, 0, null, 0);
+            dawang.Extension.SelectByID2("Point14", "SKETCHPOINT", 0, -boreM / 2, 0, true, 0, null, 0);
             BBB = (DisplayDimension)dawang.AddDimension2(sz35yy, sz35yz, 0);
             dawang.EditDimensionProperties2(0, 0, 0, "", "", true, 0, 0, false, 7, 7, "", "", true, "", "", false);
             noteMod = (Annotation)BBB.GetAnnotation();

@@ -1,4 +1,4 @@
-// Tests of jobs 13-15: the window's CAD buttons, read back from the CAD stand-in.
+// The window's CAD buttons: gear models, rack and drawings, read back from the CAD stand-in.
 using System;
 using System.IO;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Jobs 10–12 through the window's menu: involute calculator, small-tooth-difference pair, strength check
+// The window's menu dialogs: involute calculator, small-tooth-difference pair, strength check
 using System;
 using System.Linq;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// Tests of the main window: jobs 1-9, 16 and 17 of JOBS.md through the window's own controls and handlers.
+// The main window through its own controls and handlers: calculation tabs, files, report, help and clipboard.
 using System;
 using System.IO;
 using System.Windows.Forms;
