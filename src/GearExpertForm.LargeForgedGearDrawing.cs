@@ -488,7 +488,7 @@ namespace Interop.Office.Core {
                     layerName = "图层1";
                     FormatLayer = swDraw.SetCurrentLayer(layerName);
                     // The upper hub runs from the bore chamfer to the hub outer diameter. Without
-                    // customStructure its ends are at ±DaoJiaoll/2. With customStructure they are at the shaft extensions.
+                    // customStructure its ends are at ±DaoJiaoll/2, with it at the shaft extensions.
                     if (!customStructure) {
                         modeldoc2.CreateLine2(LengthDa - DaoJiaoll / 2 + RadiusS, Length2 + RadiusK1 / 2, 0, LengthDa - DaoJiaoll / 2, Length2 + RadiusK1 / 2 + RadiusS, 0);
                         modeldoc2.CreateLine2(LengthDa - DaoJiaoll / 2, Length2 + RadiusK1 / 2 + RadiusS, 0, LengthDa - DaoJiaoll / 2, Length2 + DaufS / 2 - RadiusS, 0);

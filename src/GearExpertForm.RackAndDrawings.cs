@@ -196,8 +196,8 @@ namespace Interop.Office.Core
 
         private void button1_Click(object sender, EventArgs e)
         {
-            // Resets the results of any previous dialog. When the chkCustomStructure box is left unchecked these
-            // stay at zero and customStructure stays false.
+            // Resets the results of any previous dialog. When chkCustomStructure is left unchecked
+            // these stay at zero and customStructure stays false.
             kongjing = 0;
             geshu = 0;
             zhengzhou = 0;
@@ -209,8 +209,8 @@ namespace Interop.Office.Core
             swApp = ConnectSW.iSwApp;
             if (swApp == null) return;
 
-            // The same 0.2 threshold on Da picks DrawLargeForgedGear or DrawForgedGear below, so the dialog and the
-            // generator agree.
+            // The same 0.2 threshold on Da picks DrawLargeForgedGear or DrawForgedGear below, so
+            // the dialog and the generator agree.
             if (Trans.G1.Da > 0.2) largeGear = true;
             else largeGear = false;
 

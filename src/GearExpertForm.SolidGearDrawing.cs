@@ -46,7 +46,7 @@ namespace Interop.Office.Core
                 // of 23 picks the row for the next listed size up. If no row is that large,
                 // Rows[0] throws.
                 System.Data.DataTable dt11 = Database.DBTable(str_select_1);
-                // The key width and the hub depth of the keyway are both are drawn after
+                // The key width and the hub depth of the keyway are both drawn after
                 // conversion to metres as o and n.
                 keyWidth = Convert.ToDouble(dt11.Rows[0]["基本尺寸"]);
                 keyDepth = Convert.ToDouble(dt11.Rows[0]["毂尺寸"]);
